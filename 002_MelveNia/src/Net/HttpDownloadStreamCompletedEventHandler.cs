@@ -1,0 +1,12 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security.Permissions;
+
+namespace MelveNia.Net
+{
+    /// <summary>
+    /// Not COM-visible; managed subscribers get the AsyncHttpRequest as sender.
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void HttpDownloadStreamCompletedEventHandler(AsyncHttpRequest sender, HttpDownloadStreamCompletedEventArgs e);
+}
