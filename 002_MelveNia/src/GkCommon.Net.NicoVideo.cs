@@ -804,6 +804,7 @@ namespace MelveNia
 			None = 0u,
 			Fork = 1u,
 			Comment = 2u,
+			Normal = Comment,
 			Optional = 4u,
 			NicoScript = 8u,
 			/// <summary>

@@ -236,7 +236,7 @@ namespace MelveNia
         /// <summary>
         /// 指定した文字列を、\????に置き換えます。
         /// goodbye.php?param=\345\244\251\346\260\227 のように指定された文字列を
-        /// goodbye.php?param=こんにちは のように変換するメソッドです。
+        /// goodbye.php?param=天気 のように変換するメソッドです。
         /// 8進数は0から7を示す数値体系のことをいいます。
         /// </summary>
         /// <param name="source">変換対象の文字列を設定します。</param>
@@ -247,6 +247,7 @@ namespace MelveNia
             // \345(八進数) → 10進数に変換する。(Symbol = 229)
             var r = new Regex(@"((\\[0-7]{3})|.)");
             var result = new StringBuilder();
+            var bytes = new System.Collections.Generic.List<byte>();
 
             for (var m = r.Match(source); m.Success; m = m.NextMatch())
             {
@@ -254,15 +255,17 @@ namespace MelveNia
                 {
                     // \??? -> ??? \を消す処理
                     var str = m.Groups[0].Value.Replace(@"\", "");
-                    // Each \ooo escape is decoded alone as a one-byte array.
-                    result.Append(Encoding.Unicode.GetString(new byte[] { Convert.ToByte(str, 8) }));
+                    // Consecutive \ooo escapes are collected and decoded together as UTF-8.
+                    bytes.Add(Convert.ToByte(str, 8));
                 }
                 else
                 {
+                    result.Append(Encoding.UTF8.GetString(bytes.ToArray()));
+                    bytes.Clear();
                     result.Append(m.Groups[0].Value);
                 }
             }
-            return result.ToString();
+            return result.Append(Encoding.UTF8.GetString(bytes.ToArray())).ToString();
         }
 
 
@@ -339,7 +342,9 @@ namespace MelveNia
                 Match m = r.Match(encodedtext);
                 if (m.Success)
                 {
-                    result += m.Groups["preascii"].Value;
+                    // Whitespace between two adjacent encoded words is dropped (RFC 2047 6.2).
+                    if (result == "" || m.Groups["preascii"].Value.Trim() != "")
+                        result += m.Groups["preascii"].Value;
                     switch (m.Groups["encoding"].Value)
                     {
                         case "B":

@@ -244,8 +244,9 @@ namespace MelveNia
 				fileName = fileName.Replace(VideoIdFormat, PathHelper.ReplaceInvalidFileNameChars(videoId));
 			// When the pattern has no <EXT> token, Path.ChangeExtension adds the extension or
 			// replaces an existing one.
+			// The pattern holds the period before <EXT>, so the extension's own period is dropped.
 			if (fileName.IndexOf(ExtensionFormat) != -1)
-				fileName = fileName.Replace(ExtensionFormat, extension);
+				fileName = fileName.Replace(ExtensionFormat, extension.TrimStart('.'));
 			else
 				fileName = Path.ChangeExtension(fileName, extension);
 			// Trimming again removes spaces or periods brought in by substitution, because Windows

@@ -133,9 +133,9 @@ namespace MelveNia
                 {
                     if (_reader != null)
                     {
-                        // Only element nodes are skipped here. Any other node left before the end
-                        // tag reaches ReadEndElement as it is.
-                        while (_reader.NodeType == XmlNodeType.Element)
+                        // Unread elements and the whitespace between them are skipped. Any other
+                        // node left before the end tag reaches ReadEndElement as it is.
+                        while (_reader.NodeType == XmlNodeType.Element || _reader.NodeType == XmlNodeType.Whitespace)
                         {
                             _reader.Skip();
                         }

@@ -14,6 +14,8 @@ namespace MelveNia.InteropServices
     [ComVisible(false)]
     public sealed class ImageConverter : AxHost
     {
+        private ImageConverter() : base("00000000-0000-0000-0000-000000000000") { }
+
         /// <summary>
         /// Converts a image from a byte array to a IPictureDisp object.
         /// You need to cast this object to stdole.StdPicture. If the Image

@@ -135,6 +135,7 @@ namespace MelveNia.Net {
 				// OnAsyncResponse and its cookies are recorded.
 				req.AllowAutoRedirect	= false;
 				req.CookieContainer		= _cookie;
+				req.Credentials			= _httpConfig.Credential;
 			}
 			else {
 				req.Method				= "POST";
@@ -148,9 +149,10 @@ namespace MelveNia.Net {
 				req.KeepAlive			= true;
 				req.AllowAutoRedirect	= false;
 				req.CookieContainer		= _cookie;
+				req.Credentials			= _httpConfig.Credential;
 				// The POST body is written here, so the request is already connected when this
 				// method returns.
-				byte[] buffer = _httpConfig.DownloadEncoder.GetBytes(param);
+				byte[] buffer = _httpConfig.UploadEncoder.GetBytes(param);
 				req.ContentLength = buffer.Length;
 				using(var writeStream = req.GetRequestStream())
 					writeStream.Write(buffer, 0, buffer.Length);
@@ -281,7 +283,7 @@ namespace MelveNia.Net {
 					if(input.CanTimeout)
 						input.ReadTimeout = _httpConfig.Timeout;
 					while(!streamReader.EndOfStream) {
-						text.Append(streamReader.ReadLine());
+						text.AppendLine(streamReader.ReadLine());
 					}
 				}
 			}

@@ -661,15 +661,13 @@ namespace MelveNia.Net {
 		}
 
 		/// <summary>
-		/// Suppressed after Cancel, so a cancelled request raises neither the exception nor the
-		/// extra completed event. Otherwise completed fires here and again from EndThread.
+		/// Suppressed after Cancel, so a cancelled request does not raise the exception. Completed
+		/// fires once, from EndThread.
 		/// </summary>
 		protected virtual void OnTaskException(AsyncWebRequest request, AsyncWebExceptionEventArgs args) {
 			if(!_cancelled) {
 				if(_taskException != null)
 					_taskException(this, args);
-				if(_asyncCompleted != null)
-					_asyncCompleted(request, null, null);
 			}
 		}
 

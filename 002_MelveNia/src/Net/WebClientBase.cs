@@ -967,7 +967,7 @@ namespace MelveNia.Net
                 // is under MaxExecution.
                 if(_execRequest < _maxExecution && _execTypeRequest[request.TypeId] < _maxTypeRequest[request.TypeId])
                 {
-                    for(i = 0; i < _waitRequests.Count; i++)
+                    for(i = 0; i < _waitRequests.Count && _execRequest < _maxExecution; i++)
                     {
                         tmp = _waitRequests[i];
                         // Each queued request is started only if its own type is under its
@@ -979,7 +979,7 @@ namespace MelveNia.Net
                             // The request is removed from the queue and counted before
                             // BeginGetResponse, so the counters already include it if it completes
                             // and releases its slot straight away.
-                            _waitRequests.RemoveAt(i);
+                            _waitRequests.RemoveAt(i--);
                             tmp.BeginGetResponse();
                         }
                     }
@@ -1004,16 +1004,16 @@ namespace MelveNia.Net
                 // With an empty queue the release is all that happens.
                 if(_waitRequests.Count > 0)
                 {
-                    for(i = 0; i < _waitRequests.Count; i++)
+                    for(i = 0; i < _waitRequests.Count && _execRequest < _maxExecution; i++)
                     {
                         tmp = _waitRequests[i];
-                        // Here the scan admits queued requests by per-type limit only; the total
-                        // is not compared with MaxExecution in this loop.
+                        // Here the scan admits queued requests by per-type limit while the total
+                        // stays under MaxExecution.
                         if(_execTypeRequest[tmp.TypeId] < _maxTypeRequest[tmp.TypeId])
                         {
                             _execRequest++;
                             _execTypeRequest[tmp.TypeId]++;
-                            _waitRequests.RemoveAt(i);
+                            _waitRequests.RemoveAt(i--);
                             tmp.BeginGetResponse();
                         }
                     }

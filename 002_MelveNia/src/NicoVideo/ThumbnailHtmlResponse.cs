@@ -5,35 +5,6 @@ namespace MelveNia.NicoVideo
     using Net;
     using System.Runtime.InteropServices;
 
-    /// <summary>
-    /// Dual interface so scripts can bind both late and early; each member below is implemented
-    /// explicitly by ThumbnailHtmlResponse.
-    /// </summary>
-    [ComVisible(true)]
-    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    public interface IThumbnailHtmlResponse
-    {
-        /// <summary>
-        /// Wrapped in ExceptionInfo rather than exposed as a raw exception; null when the request
-        /// had no error.
-        /// </summary>
-        ExceptionInfo Error { get; }
-
-        int ContentLength { get; }
-
-        ThumbnailHtmlContents Contents { get; }
-
-        WebCookieCollection Cookies { get; }
-
-        WebHeaders Headers { get; }
-
-        string ProtocolVersion { get; }
-
-        string ResponseUri { get; }
-
-        int StatusCode { get; }
-    }
-
     [ClassInterface(ClassInterfaceType.None)]
     [ComDefaultInterface(typeof(IThumbnailHtmlResponse))]
     [System.Diagnostics.DebuggerDisplay("TaskId = {TaskId}, IsCompleted = {IsCompleted}, Cancelled = {Cancelled}")]

@@ -91,7 +91,7 @@ namespace MelveNia.Scripting
 			_sourceCode = new MultiLineString();
 			// The output directory is resolved against the domain's base directory. For example,
 			// base "C:\App\" and "bin" give "C:\App\bin"; a rooted outputDir is used as is.
-			_outputDirectory = Path.Combine(_appDomain.BaseDirectory, outputDir);
+			_outputDirectory = outputDir == null ? null : Path.Combine(_appDomain.BaseDirectory, outputDir);
 			// This holds the application name only; Build appends ".exe" or ".dll".
 			_outputAssembly = appDomain.SetupInformation.ApplicationName;
 			// These defaults are present on every engine.
@@ -314,7 +314,7 @@ namespace MelveNia.Scripting
 			if (!string.IsNullOrEmpty(_outputDirectory))
 			{
 				// For example, "MyApp" becomes "MyApp.exe" when isExecutable is true.
-				_outputAssembly += (isExecutable ? ".exe" : ".dll");
+				_outputAssembly = _appDomain.SetupInformation.ApplicationName + (isExecutable ? ".exe" : ".dll");
 
 				// アセンブリ出力ディレクトリが存在しない場合、生成する
 				if (!Directory.Exists(_outputDirectory))
