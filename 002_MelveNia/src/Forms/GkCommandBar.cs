@@ -102,6 +102,10 @@ namespace MelveNia.Forms {
 
 		protected override CreateParams CreateParams {
 			get {
+				INITCOMMONCONTROLSEX icc = new INITCOMMONCONTROLSEX();
+				icc.dwSize = Marshal.SizeOf( typeof( INITCOMMONCONTROLSEX ) );
+				icc.dwICC = InitCommonControls.BAR;
+				NativeMethods.InitCommonControlsEx( ref icc );
 				CreateParams cp = base.CreateParams;
 				cp.ClassName = CommonControlClassName.ToolBar;
 				// The bar keeps the size WinForms gives it (Dock, Height).

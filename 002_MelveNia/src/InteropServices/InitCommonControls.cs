@@ -2,7 +2,7 @@ using System;
 
 namespace MelveNia.InteropServices {
 
-	/// <summary>Defines the Common Control classes to be registered when calling <see cref="MelveNia.InteropServices.Win32API.InitCommonControlsEx" />.</summary>
+	/// <summary>Defines the Common Control classes to be registered when calling <see cref="MelveNia.InteropServices.NativeMethods.InitCommonControlsEx" />.</summary>
 	[Flags]
 	[System.Runtime.InteropServices.ComVisible(false)]
 	public enum InitCommonControls : uint {

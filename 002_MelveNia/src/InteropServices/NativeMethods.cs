@@ -84,6 +84,10 @@ namespace MelveNia.InteropServices {
 		[DllImport("comctl32.dll")]
 		public static extern int DllGetVersion(ref DLLVERSIONINFO pdvi);
 
+		[DllImport("comctl32.dll")]
+		[return: MarshalAs(UnmanagedType.Bool)]
+		public static extern bool InitCommonControlsEx(ref INITCOMMONCONTROLSEX icc);
+
 		#endregion
 
 		#region gdi32
