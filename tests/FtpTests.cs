@@ -92,18 +92,6 @@ namespace MelveNia.Tests
 		}
 
 		[Fact]
-		public void ListEntryReadsDosLines()
-		{
-			var dir = new FtpListEntry("12-13-23  06:01PM       <DIR>          my folder", true);
-			var file = new FtpListEntry("01-02-2020  09:05AM                10000 data.bin", true);
-			Assert.Equal("my folder", dir.Name);
-			Assert.Equal("<DIR>", dir.Attribute);
-			Assert.Equal(new DateTime(2023, 12, 13, 18, 1, 0), dir.Timestamp);
-			Assert.Equal(10000, file.Size);
-			Assert.Equal(new DateTime(2020, 1, 2, 9, 5, 0), file.Timestamp);
-		}
-
-		[Fact]
 		public void DownloadFileAndResume()
 		{
 			SynchronizationContext.SetSynchronizationContext(null);

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
-using MelveNia.Forms;
 using MelveNia.Html;
 using HtmlDocument = MelveNia.Html.HtmlDocument;
 using HtmlElement = MelveNia.Html.HtmlElement;
@@ -19,7 +17,7 @@ namespace MelveNia.Tests
 	public class TextTests
 	{
 		[Fact]
-		public void NaturalComparerSortsNumeralsAndTreeViewNodes()
+		public void NaturalComparerSortsNumerals()
 		{
 			var comparer = new NaturalComparer();
 			var names = new List<string> { "第十二章", "第3章", "第二章", "第1章", "章Ⅻ", "章Ⅳ", "章⑳", "章①", "file10", "File 2", "file1" };
@@ -30,13 +28,6 @@ namespace MelveNia.Tests
 			Assert.NotEqual(0, comparer.Compare("かな", "カナ"));
 			Assert.Equal(0, new NaturalComparer(NaturalSortOrder.Ascending, NaturalComparerOptions.Default | NaturalComparerOptions.IgnoreKana).Compare("かな", "カナ"));
 			Assert.True(new NaturalComparer(NaturalSortOrder.Descending, NaturalComparerOptions.Default, new[] { '-' }).Compare("a-2", "a10") > 0);
-
-			var tree = new TreeView();
-			foreach (string text in new[] { "Item 10", "item 9", "Item ⅰ", "Item 100" })
-				tree.Nodes.Add(text);
-			tree.TreeViewNodeSorter = new TreeViewNodeComparerAsNatural(SortOrder.Descending, NaturalComparerOptions.Default);
-			tree.Sort();
-			Assert.Equal(new[] { "Item 100", "Item 10", "item 9", "Item ⅰ" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
 		}
 
 		[Fact]

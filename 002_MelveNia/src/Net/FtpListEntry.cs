@@ -20,10 +20,6 @@ namespace MelveNia.Net
         /// Unix の ls -l 形式: 属性、リンク数、所有者、グループ、サイズ、日付 (時刻または年)、名前。
         /// </summary>
         private static readonly Regex UnixLine = new Regex(@"^([-dlbcps][-rwxsStT]{9}\S*)\s+\d+\s+\S+\s+\S+\s+(\d+)\s+(\w{3}\s+\d{1,2}\s+(?:\d{1,2}:\d{2}|\d{4}))\s(.+)$");
-        /// <summary>
-        /// DOS / IIS 形式: 日付、時刻、&lt;DIR&gt; またはサイズ、名前。
-        /// </summary>
-        private static readonly Regex DosLine = new Regex(@"^(\d{1,2}-\d{1,2}-\d{2,4})\s+(\d{1,2}:\d{2}[AP]M)\s+(<DIR>|\d+)\s+(.+)$", RegexOptions.IgnoreCase);
 
         private string _name;
         private long _size;
@@ -51,15 +47,6 @@ namespace MelveNia.Net
                     _timestamp = _timestamp.AddYears(-1);
                 _name = m.Groups[4].Value;
             }
-            else if ((m = DosLine.Match(line)).Success)
-            {
-                _timestamp = DateTime.ParseExact(m.Groups[1].Value + " " + m.Groups[2].Value.ToUpperInvariant(), new[] { "M-d-yy h:mmtt", "M-d-yyyy h:mmtt" }, CultureInfo.InvariantCulture, DateTimeStyles.None);
-                if (m.Groups[3].Value.StartsWith("<"))
-                    _attribute = m.Groups[3].Value.ToUpperInvariant();
-                else
-                    _size = long.Parse(m.Groups[3].Value);
-                _name = m.Groups[4].Value;
-            }
         }
 
         /// <summary>
@@ -67,11 +54,11 @@ namespace MelveNia.Net
         /// </summary>
         public string Name { get { return _name; } }
         /// <summary>
-        /// サイズ (バイト) を取得します。ディレクトリと NLST の行では 0 です。
+        /// サイズ (バイト) を取得します。NLST の行では 0 です。
         /// </summary>
         public long Size { get { return _size; } }
         /// <summary>
-        /// 属性を取得します。Unix 形式では "drwxr-xr-x" など、DOS 形式ではディレクトリのとき "&lt;DIR&gt;"、ほかは空です。
+        /// 属性を取得します。Unix 形式では "drwxr-xr-x" など、ほかは空です。
         /// </summary>
         public string Attribute { get { return _attribute; } }
         /// <summary>
