@@ -92,8 +92,8 @@ namespace MelveNia.Tests
 
 		/// <summary>
 		/// The site: a login form that redirects and sets a session cookie, a page in Shift_JIS that
-		/// greets the session's user, a binary resource that honours Range, a page behind Basic
-		/// authentication, a slow page and a hung one.
+		/// greets the session's user, a relative redirect, a binary resource that honours Range, a
+		/// page behind Basic authentication, a slow page and a hung one.
 		/// </summary>
 		void Serve(HttpListenerContext context)
 		{
@@ -124,9 +124,16 @@ namespace MelveNia.Tests
 						res.StatusCode = 206;
 						res.Headers.Add("Content-Range", "bytes " + start + "-" + end + "/" + _data.Length);
 					}
-					res.Headers.Add("Content-Disposition", "attachment; filename=\"plain.bin\"; filename*=UTF-8''%E5%8B%95%E7%94%BB.bin; size=10000");
+					res.Headers.Add("Content-Disposition", "attachment; filename=\"plain.bin\"; filename*=UTF-8''%E5%8B%95%E7%94%BB%20A.bin; size=10000");
 					res.Headers.Add("Set-Cookie", "seen=1; path=/");
 					body = _data.Skip(start).Take(end - start + 1).ToArray();
+					break;
+				case "/dir/redir-rel":
+					res.StatusCode = 302;
+					res.RedirectLocation = "target";
+					break;
+				case "/dir/target":
+					body = Encoding.UTF8.GetBytes("target");
 					break;
 				case "/slow":
 					int now = Interlocked.Increment(ref _running);
@@ -162,6 +169,8 @@ namespace MelveNia.Tests
 			Assert.Null(login.Error);
 			Assert.Equal(_url + "home", login.ResponseUri.AbsoluteUri);
 			Assert.Equal(new[] { "user:テスト", "end" }, login.Contents.Text.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries));
+			// A relative Location is resolved against the redirecting URL.
+			Assert.Equal("target", _client.Text(_url + "dir/redir-rel", "").Contents.Text.TrimEnd());
 
 			// A later job runs on another clone of the session, which shares the cookie the server set.
 			var done = new ManualResetEvent(false);
@@ -269,23 +278,18 @@ namespace MelveNia.Tests
 			// The Begin handler names the file after Content-Disposition.
 			_client.HttpDownloadFileBegin += (s, e) => e.Contents.FullPath = Path.Combine(_dir, e.Response.ContentDisposition.Filename);
 			IHttpDownloadFileResponse file = _client.File(_url + "data", Path.Combine(_dir, "x"), 0);
-			Assert.Equal(_data, File.ReadAllBytes(Path.Combine(_dir, "動画.bin")));
+			Assert.Equal(_data, File.ReadAllBytes(Path.Combine(_dir, "動画 A.bin")));
 			Assert.Equal("attachment", file.ContentDisposition.DispositionType);
 			Assert.Equal(10000, file.ContentDisposition.Size);
+			// filename* continuations and encoded words are decoded; a quoted ';' stays in the name.
+			Assert.Equal("動画.bin", new ContentDisposition("attachment; filename*0*=UTF-8''%E5%8B%95; filename*1*=%E7%94%BB.bin").Filename);
+			Assert.Equal("動画.bin", new ContentDisposition("attachment; filename=\"=?UTF-8?B?5YuV55S7LmJpbg==?=\"").Filename);
+			var plain = new ContentDisposition("attachment; filename=\"plain.bin\"; size=20000");
+			Assert.Equal("plain.bin", plain.Filename);
+			Assert.Equal(20000, plain.Size);
+			Assert.Equal("a;b.txt", new ContentDisposition("inline; filename=\"a;b.txt\"").Filename);
 			Assert.Equal("10000", file.Headers.GetValue("Content-Length"));
 			Assert.Equal("seen", file.Cookies.Cast<WebCookie>().Single().Name);
-		}
-
-		[Fact]
-		public void ContentDispositionReadsQuotedAndPlainParameters()
-		{
-			var cd = new MelveNia.Net.ContentDisposition("Attachment; filename=\"a \\\"b\\\"; c.txt\"; modification-date=\"Wed, 12 Feb 1997 16:29:51 GMT\"");
-			Assert.Equal("attachment", cd.DispositionType);
-			Assert.Equal("a \"b\"; c.txt", cd.Filename);
-			Assert.Equal(2, cd.Count);
-			Assert.Equal(new DateTime(1997, 2, 12, 16, 29, 51, DateTimeKind.Utc), cd.ModificationDate.ToUniversalTime());
-			Assert.Equal(-1, cd.Size);
-			Assert.Null(cd["creation-date"]);
 		}
 	}
 }

@@ -235,11 +235,8 @@ namespace MelveNia.Net {
 
 				res.Close();
 				string location = res.Headers["Location"];
-				// A relative Location is joined to the scheme and authority of the current URL; a
-				// relative path without a leading slash is appended directly.
-				url = Uri.IsWellFormedUriString(location, UriKind.Absolute) ?
-					location :
-					new Uri(url).GetLeftPart(UriPartial.Authority) + location;
+				// A relative Location is resolved against the current URL.
+				url = new Uri(new Uri(url), location).AbsoluteUri;
 				// Referer is recorded, but the follow-up is always sent as a GET with an empty
 				// referer and without the range.
 				referer = Response.ResponseUri.AbsoluteUri;

@@ -73,14 +73,24 @@ namespace MelveNia.Net
         /// </summary>
         public string DispositionType { get { return _dispositionType; } }
         /// <summary>
-        /// ファイル名を取得します。filename* があればその値を復号して返します。ない場合は null を返します。
+        /// ファイル名を取得します。filename* (または filename*0*、filename*1*、…) があればその値を、
+        /// ない場合は filename の値を復号して返します。どちらもない場合は null を返します。
         /// </summary>
         public string Filename
         {
             get
             {
+                List<string> parts = new List<string>();
                 string extended = this["filename*"];
-                return (extended != null) ? DecodeExtendedValue(extended) : this["filename"];
+                if (extended != null)
+                    parts.Add(extended);
+                else
+                    for (string part; (part = this["filename*" + parts.Count + "*"]) != null; )
+                        parts.Add(part);
+                if (parts.Count > 0)
+                    return StringHelper.RFC2231Decode(parts.ToArray());
+                string filename = this["filename"];
+                return (filename != null) ? StringHelper.RFC2183Decode(filename) : null;
             }
         }
         /// <summary>
@@ -145,29 +155,6 @@ namespace MelveNia.Net
             while (pos < value.Length && value[pos] != ';')
                 builder.Append(value[pos++]);
             return builder.ToString().Trim();
-        }
-
-        /// <summary>
-        /// Decodes an RFC 5987 value: charset'language'percent-encoded bytes.
-        /// </summary>
-        private static string DecodeExtendedValue(string value)
-        {
-            string[] parts = value.Split(new char[] { '\'' }, 3);
-            if (parts.Length < 3)
-                return value;
-            List<byte> bytes = new List<byte>();
-            string text = parts[2];
-            for (int i = 0; i < text.Length; i++)
-            {
-                if (text[i] == '%' && i + 2 < text.Length)
-                {
-                    bytes.Add(Convert.ToByte(text.Substring(i + 1, 2), 16));
-                    i += 2;
-                }
-                else
-                    bytes.Add((byte)text[i]);
-            }
-            return Encoding.GetEncoding(parts[0]).GetString(bytes.ToArray());
         }
     }
 }
