@@ -41,7 +41,7 @@ namespace MelveNia.Tests
 		[InlineData("52494646240800005741564566", 5, 0, FormatType.WAV, true)]
 		[InlineData("3C21444F43545950452068746D6C3E0A3C68746D6C3E", 4, 0, FormatType.HTML, false)]
 		[InlineData("612C622C630A312C322C330A", 2, 0, FormatType.CSV, false)]
-		[InlineData("FFFE3C00680074006D006C003E00", 3, 0, FormatType.HTML, false)]
+		[InlineData("FFFE20003C00680074006D006C003E00", 3, 0, FormatType.HTML, false)]
 		[InlineData("464C5601050000000900", 4, 100, FormatType.None, true)]
 		public void FormatAnalyzer_TellsKindFromFirstBytesInPieces(string hex, int piece, long start, FormatType format, bool completed)
 		{

@@ -283,7 +283,7 @@ namespace MelveNia
 
 		/// <summary>
 		/// MPEG audio frame header: 11 sync bits, then a version, layer, bitrate and sample rate
-		/// that are not reserved (which also keeps a UTF-16 byte order mark out).
+		/// that are not reserved. FF FE, a UTF-16 byte order mark, is kept out.
 		/// </summary>
 		private Result CompareMp3Sync()
 		{
@@ -293,7 +293,7 @@ namespace MelveNia
 				return Result.Wait;
 			int b1 = _header[1];
 			int b2 = _header[2];
-			return ((b1 & 0xE0) == 0xE0 && (b1 & 0x18) != 0x08 && (b1 & 0x06) != 0 &&
+			return (b1 != 0xFE && (b1 & 0xE0) == 0xE0 && (b1 & 0x18) != 0x08 && (b1 & 0x06) != 0 &&
 				(b2 & 0xF0) != 0xF0 && (b2 & 0x0C) != 0x0C) ? Result.Yes : Result.No;
 		}
 
