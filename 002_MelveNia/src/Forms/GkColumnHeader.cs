@@ -622,21 +622,16 @@ namespace MelveNia.Forms {
 			// column does nothing.
 			if(visible
 			&& base.Width == 0) {
-				List<GkColumnHeader> columns = ListView.GetColumnsOfDisplayOrder(false);
-				// Columns up to and including this one in display order.
-				columns = columns.GetRange(0, columns.IndexOf(this) + 1);
 				GkColumnHeader firstItem = null;
-				// Walk the columns in real order, consuming that prefix. The first visible column
-				// after it becomes the neighbour this column goes in front of.
+				bool isAfter = false;
+				// Walk the columns in real order. The first visible column after this one becomes
+				// the neighbour this column goes in front of.
 				foreach(GkColumnHeader item in ListView.GetColumnsOfRealOrder()) {
-					if(columns.Count == 0) {
-						if(item.Visible) {
-							firstItem = item;
-							break;
-						}
-						continue;
+					if(isAfter && item.Visible) {
+						firstItem = item;
+						break;
 					}
-					columns.Remove(item);
+					isAfter |= item == this;
 				}
 				if(firstItem == null) {
 					// No visible column follows, so the column goes to the end.
