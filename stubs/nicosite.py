@@ -9,7 +9,8 @@ It answers, for the site's host names, from nicosite-data.json beside it:
                            <thread thread=".." res_from=".." fork="1"/> elements, answered with a
                            <packet> of each thread's header and its stored chats (fork or not),
                            from res_from on (negative: the last -res_from chats).
-  anything else            /files/<name> serves the text "file <name>" for the download jobs.
+  GET  /files/<name>       the text of that file in the data, for the download jobs.
+  anything else            404.
 Usage: python3 nicosite.py [--port N]   (prints "PORT n" once it listens; 0 picks a free port)
 """
 import json, os, re, sys, time, urllib.parse
@@ -29,15 +30,15 @@ def watch_page(v):
              "mainCommunityId": None, "communityId": None, "channelId": None}
     var = [("v", v["thread"]), ("deleted", "0"), ("mylist_counter", str(v["mylists"])),
            ("movie_type", "mp4"), ("country_code", v["country"]), ("has_owner_thread", "1" if "fork" in DATA["threads"].get(v["thread"], {}) else "0"),
-           ("wv_time", str(int(time.time()))), ("category", "test"), ("csrfToken", "script-token")]
+           ("wv_time", str(int(time.time()))), ("category", v["category"]), ("csrfToken", v["csrfToken"])]
     script = "\n".join('so.addVariable("%s", "%s");' % (k, urllib.parse.quote_plus(x)) for k, x in var)
     options = "".join('<option value="%s">%s</option>' % (escape(i), escape(n)) for i, n in v["mylistGroups"])
     return ("<html><head><title>%s</title></head><body>\n<script type=\"text/javascript\">\nvar Video = %s;\n</script>\n"
             "<script type=\"text/javascript\">\nvar so = new SWFObject(\"player.swf\", \"flvplayer\", \"544\", \"384\", 9);\n%s\n"
             "so.addParam(\"allowScriptAccess\", \"always\");\n</script>\n"
-            "<form name=\"mylist_form\" action=\"/mylist_add\"><input type=\"hidden\" name=\"csrf_token\" value=\"form-%s\">"
+            "<form name=\"mylist_form\" action=\"/mylist_add\"><input type=\"hidden\" name=\"csrf_token\" value=\"%s\">"
             "<select name=\"group_id\">%s</select></form>\n</body></html>\n") % (
-        escape(v["title"]), json.dumps(video), script, v["id"], options)
+        escape(v["title"]), json.dumps(video), script, escape(v["csrfToken"]), options)
 
 
 def thread_packet(body):
@@ -84,8 +85,8 @@ class Handler(BaseHTTPRequestHandler):
         elif m:
             v = VIDEOS.get(m.group(1))
             self.reply(200, watch_page(v)) if v else self.reply(404, "<html><body>not found</body></html>")
-        elif path.startswith("/files/"):
-            self.reply(200, "file %s\nline 2\n" % path[7:], "text/plain; charset=utf-8")
+        elif path.startswith("/files/") and path[7:] in DATA["files"]:
+            self.reply(200, DATA["files"][path[7:]], "text/plain; charset=utf-8")
         else:
             self.reply(404, "not found", "text/plain")
 

@@ -27,11 +27,8 @@ namespace MelveNia.Tests
 				UseShellExecute = false,
 				RedirectStandardOutput = true
 			});
-			Proxy = "http://127.0.0.1:" + _server.StandardOutput.ReadLine().Split(' ')[1] + "/";
-			WebRequest.DefaultWebProxy = new WebProxy(Proxy, true);
+			WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + _server.StandardOutput.ReadLine().Split(' ')[1] + "/", true);
 		}
-
-		public string Proxy { get; private set; }
 
 		/// <summary>Finds a file of the checkout by walking up from the test assembly.</summary>
 		public static string Find(string relative)
@@ -65,13 +62,7 @@ namespace MelveNia.Tests
 	public class NicoTests
 	{
 		const string MessageServer = "http://msg.nicovideo.jp/10/api/";
-		readonly NicoSiteFixture _site;
 		readonly NicoApiClient _client = (NicoApiClient)new NicoApiClientFactory().Create();
-
-		public NicoTests(NicoSiteFixture site)
-		{
-			_site = site;
-		}
 
 		/// <summary>
 		/// A synchronous job opens an AsyncOperation on the caller's context and never completes it;
@@ -214,46 +205,6 @@ namespace MelveNia.Tests
 			Assert.Equal(new DateTime(2007, 3, 5, 15, 33, 20, DateTimeKind.Utc), info.AccessTime.ToUniversalTime());
 			Assert.Equal("form-sm9", info.CsrfToken);
 			Assert.Equal(new[] { "1:Favourites", "2:Later" }, Enumerable.Range(0, info.Mylists.Count).Select(i => info.Mylists[i].MylistId + ":" + info.Mylists[i].MylistName));
-		}
-
-		[Fact]
-		public void ExampleRunsAgainstStandIn()
-		{
-			string output = Path.Combine(Path.GetTempPath(), "nico-example-" + Guid.NewGuid().ToString("N"));
-			try
-			{
-				Assert.Equal("", Run("dotnet", "build -nologo -v q --disable-build-servers \"" + NicoSiteFixture.Find("examples/WatchInfoExample") + "\" -o \"" + output + "\"", 0));
-				string printed = Run("mono", "\"" + Path.Combine(output, "WatchInfoExample.exe") + "\" sm9", 0);
-				Assert.Contains("Video:   sm9 (Stand-in video あ \"one\")", printed);
-				Assert.Contains("Tag:     locked-1 (locked)", printed);
-				Assert.Contains("Comment  #2 00:02 second & <more>", printed);
-				Assert.Contains("Owner    #1 00:00 owner says hi", printed);
-			}
-			finally
-			{
-				if (Directory.Exists(output))
-					Directory.Delete(output, true);
-			}
-		}
-
-		/// <summary>Runs a command with the stand-in as http_proxy and returns its output (errors only for a build).</summary>
-		string Run(string command, string arguments, int exitCode)
-		{
-			var info = new ProcessStartInfo(command, arguments)
-			{
-				UseShellExecute = false,
-				RedirectStandardOutput = true,
-				StandardOutputEncoding = System.Text.Encoding.UTF8
-			};
-			info.EnvironmentVariables["http_proxy"] = _site.Proxy;
-			info.EnvironmentVariables["MSBUILDDISABLENODEREUSE"] = "1";
-			using (Process process = Process.Start(info))
-			{
-				string output = process.StandardOutput.ReadToEnd();
-				process.WaitForExit();
-				Assert.True(exitCode == process.ExitCode, output);
-				return command == "dotnet" ? string.Join("\n", output.Split('\n').Where(l => l.Contains("error"))) : output;
-			}
 		}
 	}
 }

@@ -28,7 +28,8 @@ namespace WatchInfoExample
             Console.WriteLine("Thread:  {0}", info.ThreadId);
             Console.WriteLine("Length:  {0}", info.Length);
             Console.WriteLine("Views:   {0}, mylists: {1}", info.ViewCount, info.MylistCount);
-            foreach (NicoTag tag in info.Tags[info.LocaleCode])
+            // The client asks with LocaleCode.Default, and the tags are filed under that locale.
+            foreach (NicoTag tag in info.Tags[LocaleCode.Default])
                 Console.WriteLine("Tag:     {0}{1}", tag.Name, tag.Locked ? " (locked)" : "");
 
             GetCommentResponse comments = client.GetComment(info.VideoId, info.ThreadId, "", "", messageServer,
@@ -49,7 +50,8 @@ namespace WatchInfoExample
             foreach (KeyValuePair<int, NicoCommentEntry> pair in range.Comments)
             {
                 NicoCommentEntry chat = pair.Value;
-                Console.WriteLine("{0,-7}  #{1} {2:mm\\:ss} {3}", kind, chat.No, TimeSpan.FromMilliseconds(chat.Position), chat.Comment);
+                Console.WriteLine("{0,-7}  #{1} {2:D2}:{3:D2} {4}", kind, chat.No,
+                    chat.Position / 60000, chat.Position % 60000 / 1000, chat.Comment);
             }
         }
     }
