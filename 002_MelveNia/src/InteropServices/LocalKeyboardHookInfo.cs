@@ -1,5 +1,3 @@
-using System;
-
 namespace MelveNia.InteropServices {
 	/// <summary>
 	/// Keystroke passed to a thread's keyboard hook, read from the bit fields of its lParam.

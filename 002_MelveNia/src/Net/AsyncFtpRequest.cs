@@ -103,15 +103,5 @@ namespace MelveNia.Net {
 			WaitHandle.WaitAny(new WaitHandle[] { CancelHandle, ar.AsyncWaitHandle }, Infinite, false);
 			return ar.IsCompleted ? req.EndGetRequestStream(ar) : null;
 		}
-
-		/// <summary>
-		/// イベントを Invoker のスレッドで、Invoker が無いときはこのスレッドで呼び出します。
-		/// </summary>
-		protected void EventInvoke(Action callback) {
-			if(Invoker != null && Invoker.InvokeRequired)
-				Invoker.Invoke(callback, null);
-			else
-				callback();
-		}
 	}
 }

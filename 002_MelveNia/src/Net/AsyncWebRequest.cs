@@ -385,6 +385,16 @@ namespace MelveNia.Net {
 		protected ISynchronizeInvoke Invoker { get { return _invoker; } }
 
 		/// <summary>
+		/// イベントを Invoker のスレッドで、Invoker が無いときはこのスレッドで呼び出します。
+		/// </summary>
+		protected void EventInvoke(Action callback) {
+			if(Invoker != null && Invoker.InvokeRequired)
+				Invoker.Invoke(callback, null);
+			else
+				callback();
+		}
+
+		/// <summary>
 		/// ファイルサイズを判定するクラスを取得します。
 		/// </summary>
 		protected IFormatAnalyzer FormatAnalyzer { get { return _formatAnalyzer; } }

@@ -92,7 +92,7 @@ namespace MelveNia.Net
             _contents.Size = (Response.ContentLength < 0) ? -1 : _contents.Resume + Response.ContentLength;
             HttpDownloadFileBeginEventHandler begin = _begin;
             if (begin != null)
-                Raise(begin, new HttpDownloadFileBeginEventArgs(new HttpDownloadFileResponse(this, Response, _contents), _contents));
+                EventInvoke(() => begin(this, new HttpDownloadFileBeginEventArgs(new HttpDownloadFileResponse(this, Response, _contents), _contents)));
             using (FileStream stream = new FileStream(_contents.FullPath, (_contents.Resume > 0) ? FileMode.OpenOrCreate : FileMode.Create, FileAccess.Write))
                 GetResponseStream(stream, _contents.Resume, Response.ContentLength);
             RaiseExceptionIfCancelled();
@@ -106,7 +106,7 @@ namespace MelveNia.Net
                 _contents.Milliseconds = milliseconds;
                 HttpDownloadFileProgressEventHandler progress = _progress;
                 if (progress != null)
-                    Raise(progress, new HttpDownloadFileProgressEventArgs(new HttpDownloadFileResponse(this, Response, _contents), _contents));
+                    EventInvoke(() => progress(this, new HttpDownloadFileProgressEventArgs(new HttpDownloadFileResponse(this, Response, _contents), _contents)));
             }
             else
             {
@@ -127,37 +127,12 @@ namespace MelveNia.Net
                 HttpDownloadFileCompletedEventHandler handler = _completed;
                 _completed = null;
                 if (handler != null)
-                    Raise(handler, e);
+                    EventInvoke(() => handler(this, e));
             }
             else
             {
                 base.OnAsyncCompleted(request, response, args);
             }
-        }
-
-        /// <summary>
-        /// Calls the handlers on the invoker's thread when one is needed, otherwise on this thread.
-        /// </summary>
-        private void Raise(HttpDownloadFileBeginEventHandler handler, HttpDownloadFileBeginEventArgs e)
-        {
-            if (Invoker != null && Invoker.InvokeRequired)
-                Invoker.Invoke(handler, new object[] { this, e });
-            else
-                handler(this, e);
-        }
-        private void Raise(HttpDownloadFileProgressEventHandler handler, HttpDownloadFileProgressEventArgs e)
-        {
-            if (Invoker != null && Invoker.InvokeRequired)
-                Invoker.Invoke(handler, new object[] { this, e });
-            else
-                handler(this, e);
-        }
-        private void Raise(HttpDownloadFileCompletedEventHandler handler, HttpDownloadFileCompletedEventArgs e)
-        {
-            if (Invoker != null && Invoker.InvokeRequired)
-                Invoker.Invoke(handler, new object[] { this, e });
-            else
-                handler(this, e);
         }
     }
 }

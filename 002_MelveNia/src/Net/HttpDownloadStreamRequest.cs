@@ -91,7 +91,7 @@ namespace MelveNia.Net
                 _contents.Size = (Response.ContentLength < 0) ? -1 : _contents.Start + Response.ContentLength;
                 HttpDownloadStreamBeginEventHandler begin = _begin;
                 if (begin != null)
-                    Raise(begin, new HttpDownloadStreamBeginEventArgs(new HttpDownloadStreamResponse(this, Response, _contents), _contents));
+                    EventInvoke(() => begin(this, new HttpDownloadStreamBeginEventArgs(new HttpDownloadStreamResponse(this, Response, _contents), _contents)));
                 GetResponseStream(_contents.Stream, _contents.Start, Response.ContentLength);
                 RaiseExceptionIfCancelled();
             }
@@ -109,7 +109,7 @@ namespace MelveNia.Net
                 _contents.Milliseconds = milliseconds;
                 HttpDownloadStreamProgressEventHandler progress = _progress;
                 if (progress != null)
-                    Raise(progress, new HttpDownloadStreamProgressEventArgs(new HttpDownloadStreamResponse(this, Response, _contents), _contents));
+                    EventInvoke(() => progress(this, new HttpDownloadStreamProgressEventArgs(new HttpDownloadStreamResponse(this, Response, _contents), _contents)));
             }
             else
             {
@@ -130,37 +130,12 @@ namespace MelveNia.Net
                 HttpDownloadStreamCompletedEventHandler handler = _completed;
                 _completed = null;
                 if (handler != null)
-                    Raise(handler, e);
+                    EventInvoke(() => handler(this, e));
             }
             else
             {
                 base.OnAsyncCompleted(request, response, args);
             }
-        }
-
-        /// <summary>
-        /// Calls the handlers on the invoker's thread when one is needed, otherwise on this thread.
-        /// </summary>
-        private void Raise(HttpDownloadStreamBeginEventHandler handler, HttpDownloadStreamBeginEventArgs e)
-        {
-            if (Invoker != null && Invoker.InvokeRequired)
-                Invoker.Invoke(handler, new object[] { this, e });
-            else
-                handler(this, e);
-        }
-        private void Raise(HttpDownloadStreamProgressEventHandler handler, HttpDownloadStreamProgressEventArgs e)
-        {
-            if (Invoker != null && Invoker.InvokeRequired)
-                Invoker.Invoke(handler, new object[] { this, e });
-            else
-                handler(this, e);
-        }
-        private void Raise(HttpDownloadStreamCompletedEventHandler handler, HttpDownloadStreamCompletedEventArgs e)
-        {
-            if (Invoker != null && Invoker.InvokeRequired)
-                Invoker.Invoke(handler, new object[] { this, e });
-            else
-                handler(this, e);
         }
     }
 }

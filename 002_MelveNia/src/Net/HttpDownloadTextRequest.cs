@@ -76,12 +76,7 @@ namespace MelveNia.Net
                 HttpDownloadTextCompletedEventHandler handler = _completed;
                 _completed = null;
                 if (handler != null)
-                {
-                    if (Invoker != null && Invoker.InvokeRequired)
-                        Invoker.Invoke(handler, new object[] { this, e });
-                    else
-                        handler(this, e);
-                }
+                    EventInvoke(() => handler(this, e));
             }
             else
             {

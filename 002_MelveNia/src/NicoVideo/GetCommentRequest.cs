@@ -177,7 +177,9 @@ namespace MelveNia.NicoVideo
             try
             {
                 this.RaiseExceptionIfCancelled();
-                Raise(bg, new GetCommentBeginEventArgs(new GetCommentResponse(this, null, _contents), _contents));
+                GetCommentBeginEventHandler begin = bg;
+                if (begin != null)
+                    EventInvoke(() => begin(this, new GetCommentBeginEventArgs(new GetCommentResponse(this, null, _contents), _contents)));
 
                 NicoThread thread = new NicoThread();
                 thread.VideoId = _contents.VideoId;
@@ -217,7 +219,9 @@ namespace MelveNia.NicoVideo
                     if (errorCode != "")
                         break;
                     thread.LoadXml(answer.OuterXml);
-                    Raise(pg, new GetCommentProgressEventArgs(new GetCommentResponse(this, this.Response, _contents), _contents));
+                    GetCommentProgressEventHandler progress = pg;
+                    if (progress != null)
+                        EventInvoke(() => progress(this, new GetCommentProgressEventArgs(new GetCommentResponse(this, this.Response, _contents), _contents)));
                 }
             }
             catch (Exception exc)
@@ -240,9 +244,11 @@ namespace MelveNia.NicoVideo
                 lock (this.SyncTask)
                 {
                     this.CloseResponse();
-                    args = new GetCommentCompletedEventArgs(new GetCommentResponse(this, Response, _contents), _contents);
-                    base.OnAsyncCompleted(this, Response, args);
-                    Raise(cm, args);
+                    GetCommentCompletedEventArgs e = new GetCommentCompletedEventArgs(new GetCommentResponse(this, Response, _contents), _contents);
+                    base.OnAsyncCompleted(this, Response, e);
+                    GetCommentCompletedEventHandler completed = cm;
+                    if (completed != null)
+                        EventInvoke(() => completed(this, e));
                     cm = null;
                 }
             }
@@ -252,19 +258,5 @@ namespace MelveNia.NicoVideo
             }
         }
         #endregion
-
-        /// <summary>
-        /// Invoker が必要なら、そのスレッドでイベントハンドラを呼び出します。
-        /// </summary>
-        private void Raise(Delegate callback, EventArgs args)
-        {
-            if (callback != null)
-            {
-                if (Invoker != null && Invoker.InvokeRequired)
-                    Invoker.Invoke(callback, new object[] { this, args });
-                else
-                    callback.DynamicInvoke(this, args);
-            }
-        }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 
 namespace MelveNia.Scripting
 {
@@ -57,28 +56,7 @@ namespace MelveNia.Scripting
 		public static CSharpScriptEngine CreateScriptEngine(string appName, string domainName,
 			string outputDir, string[] referenceDir)
 		{
-			AppDomainSetup setup = new AppDomainSetup();
-			setup.ApplicationName = appName;
-			setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
-			setup.PrivateBinPath = referenceDir == null ? null : string.Join(";", referenceDir);
-			setup.ShadowCopyFiles = "true";
-			setup.ShadowCopyDirectories = outputDir;
-
-			AppDomain appDomain = AppDomain.CreateDomain(domainName, null, setup);
-
-			return appDomain.CreateInstanceAndUnwrap(
-				Assembly.GetExecutingAssembly().GetName().Name,
-				typeof(CSharpScriptEngine).FullName,
-				false,
-				BindingFlags.Instance | BindingFlags.NonPublic, null,
-				new object[]
-				{
-					appDomain,
-					outputDir
-				},
-				null,
-				null,
-				null) as CSharpScriptEngine;
+			return CreateScriptEngine<CSharpScriptEngine>(appName, domainName, outputDir, referenceDir);
 		}
 
 		#endregion

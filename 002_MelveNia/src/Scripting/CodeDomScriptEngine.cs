@@ -101,6 +101,52 @@ namespace MelveNia.Scripting
 		}
 
 		#endregion
+
+		#region 生成器
+
+		/// <summary>
+		/// 新しいアプリケーション ドメインに T のスクリプトエンジンを生成します。
+		/// </summary>
+		/// <param name="appName">アプリケーション名</param>
+		/// <param name="domainName">アプリケーション ドメイン名</param>
+		/// <param name="outputDir">出力ディレクトリ</param>
+		/// <param name="referenceDir">参照ディレクトリ配列</param>
+		protected static T CreateScriptEngine<T>(string appName, string domainName,
+			string outputDir, string[] referenceDir) where T : CodeDomScriptEngine
+		{
+			AppDomainSetup setup = new AppDomainSetup();
+			setup.ApplicationName = appName;
+			setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
+			// Reference directories become private probing paths relative to ApplicationBase. For
+			// example, {"lib", "plugins"} gives "lib;plugins".
+			setup.PrivateBinPath = referenceDir == null ? null : string.Join(";", referenceDir);
+			// Shadow copying copies assemblies from outputDir before loading them, so files there
+			// can be replaced while the domain is running.
+			setup.ShadowCopyFiles = "true";
+			setup.ShadowCopyDirectories = outputDir;
+
+			AppDomain appDomain = AppDomain.CreateDomain(domainName, null, setup);
+
+			// The constructor is protected, so NonPublic binding is needed. The engine is built
+			// inside the new domain and comes back as a proxy, which works because the class
+			// derives from MarshalByRefObject. The "as" cast yields null if the unwrapped object
+			// is another type.
+			return appDomain.CreateInstanceAndUnwrap(
+				Assembly.GetExecutingAssembly().GetName().Name,
+				typeof(T).FullName,
+				false,
+				BindingFlags.Instance | BindingFlags.NonPublic, null,
+				new object[]
+				{
+					appDomain,
+					outputDir
+				},
+				null,
+				null,
+				null) as T;
+		}
+
+		#endregion
 		#region 破棄
 
 		/// <summary>
@@ -635,36 +681,7 @@ namespace MelveNia.Scripting
 		public static VBScriptEngine CreateScriptEngine(string appName, string domainName,
 			string outputDir, string[] referenceDir)
 		{
-			AppDomainSetup setup = new AppDomainSetup();
-			setup.ApplicationName = appName;
-			setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
-			// Reference directories become private probing paths relative to ApplicationBase. For
-			// example, {"lib", "plugins"} gives "lib;plugins".
-			setup.PrivateBinPath = referenceDir == null ? null : string.Join(";", referenceDir);
-			// Shadow copying copies assemblies from outputDir before loading them, so files there
-			// can be replaced while the domain is running.
-			setup.ShadowCopyFiles = "true";
-			setup.ShadowCopyDirectories = outputDir;
-
-			AppDomain appDomain = AppDomain.CreateDomain(domainName, null, setup);
-
-			// The constructor is protected, so NonPublic binding is needed. The engine is built
-			// inside the new domain and comes back as a proxy, which works because the class
-			// derives from MarshalByRefObject. The "as" cast yields null if the unwrapped object
-			// is another type.
-			return appDomain.CreateInstanceAndUnwrap(
-				Assembly.GetExecutingAssembly().GetName().Name,
-				typeof(VBScriptEngine).FullName,
-				false,
-				BindingFlags.Instance | BindingFlags.NonPublic, null,
-				new object[]
-				{
-					appDomain,
-					outputDir
-				},
-				null,
-				null,
-				null) as VBScriptEngine;
+			return CreateScriptEngine<VBScriptEngine>(appName, domainName, outputDir, referenceDir);
 		}
 
 		#endregion
