@@ -107,6 +107,13 @@ namespace MelveNia.Tests
 			xml.LoadXml(document.XHTML);
 			Assert.Equal("1", xml.SelectSingleNode("//select/option[2]/preceding-sibling::option/@value").Value);
 			Assert.Contains("<input type=\"checkbox\" checked=\"\" name=\"c\" />", document.XHTML);
+
+			// A removed node has no parent, and removing it again changes nothing.
+			HtmlNode image = document.Nodes.FindByName("img")[0];
+			image.Remove();
+			Assert.Null(image.Parent);
+			image.Remove();
+			Assert.Equal("<p>Two</p>", paragraphs[1].HTML);
 		}
 
 		[Fact]
@@ -114,10 +121,13 @@ namespace MelveNia.Tests
 		{
 			// Not disposed: Dispose unloads the engine's domain from inside it, which under Mono leaves
 			// the test host hanging on any later failing test. The domain ends with the host.
-			CSharpScriptEngine engine = new ScriptEngineFactory().CreateCSharpScriptEngine("calc", "ScriptDomain", null, null);
+			string output = Path.Combine(Path.GetTempPath(), "script-" + Guid.NewGuid().ToString("N"));
+			CSharpScriptEngine engine = new ScriptEngineFactory().CreateCSharpScriptEngine("calc", "ScriptDomain", output, null);
 			engine.AppendSourceCode("public static class Calc {\n public static int Add(int a, int b) { return a + b; }\n");
 			engine.AppendSourceCode(" public static string Domain() { return System.AppDomain.CurrentDomain.FriendlyName; }\n}\n");
-			Assert.True(engine.Build(false, false));
+			Assert.True(engine.Build(true, false));
+			Assert.True(File.Exists(Path.Combine(output, "calc.dll")));
+			Directory.Delete(output, true);
 			Assert.Equal(5, engine.InvokeStaticMethod("Calc", "Add", new object[] { 2, 3 }));
 			Assert.Equal("ScriptDomain", engine.InvokeStaticMethod("Calc", "Domain", null));
 			Assert.Throws<TypeNotFoundException>(() => engine.InvokeStaticMethod("NoSuch", "Add", null));
@@ -163,13 +173,17 @@ namespace MelveNia.Tests
 		public void StringHelperDecodesAndEncrypts()
 		{
 			Assert.Equal(@"\u5929\u6C17", StringHelper.UnicodeEscape("天気", true));
-			Assert.Equal("a\\bA", StringHelper.HexUnescape(@"a\x5Cb\x41"));
+			// A line break between escapes stays in the text.
+			Assert.Equal("天\n気", StringHelper.UnicodeUnescape("\\u5929\n\\u6C17"));
+			Assert.Equal("a\\\nbA", StringHelper.HexUnescape("a\\x5C\nb\\x41"));
 			Assert.Equal("41e38182", StringHelper.HexEscape(Encoding.UTF8.GetBytes("Aあ"), false));
-			Assert.Equal("p=天気&x=A", StringHelper.OctalUnescape(@"p=\345\244\251\346\260\227&x=\101"));
+			Assert.Equal("p=天気\n&x=A", StringHelper.OctalUnescape("p=\\345\\244\\251\\346\\260\\227\n&x=\\101"));
 			Assert.Equal("こんにちは", StringHelper.Base64Decode(Convert.ToBase64String(Encoding.UTF8.GetBytes("こんにちは")), Encoding.UTF8));
 			string subject = Convert.ToBase64String(Encoding.GetEncoding("iso-2022-jp").GetBytes("件名"));
 			Assert.Equal("Re: 件名 (2)", StringHelper.RFC2183Decode("Re: =?ISO-2022-JP?B?" + subject + "?= (2)"));
 			Assert.Equal("あい b", StringHelper.RFC2183Decode("=?UTF-8?Q?=E3=81=82?= =?UTF-8?B?44GE?= b"));
+			// Adjacent encoded words, one with a lowercase encoding letter.
+			Assert.Equal("あい", StringHelper.RFC2183Decode("=?utf-8?q?=E3=81=82?==?UTF-8?b?44GE?="));
 			Assert.Equal("天気.txt", StringHelper.RFC2231Decode(new[] { "UTF-8''%E5%A4%A9%E6%B0%97", "%2Etxt" }));
 			Assert.Equal("秘密 secret", StringHelper.Decrypt(StringHelper.Encrypt("秘密 secret")));
 		}

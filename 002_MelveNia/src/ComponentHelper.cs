@@ -52,6 +52,7 @@ namespace MelveNia
 				// stream, which is disposed on return.
 				Bitmap bitmap = new Bitmap(stream);
 				IntPtr hBmp = bitmap.GetHbitmap();
+				bitmap.Dispose();
 				Bitmap bmp = Bitmap.FromHbitmap(hBmp);
 				// FromHbitmap makes its own copy, so the GDI handle is freed here to avoid leaking
 				// it.
@@ -77,8 +78,13 @@ namespace MelveNia
 			int len = text.Length - 1;
 			for (int i = 0; i < len; ++i)
 			{
-				// A doubled ampersand is a literal, but the loop still visits its second half; in
-				// "a&&b" the second '&' is followed by 'b', so 'B' is returned.
+				// A doubled ampersand is a literal, so its second half is skipped; "a&&b" has no
+				// access key.
+				if ((text[i] == '&') && (text[i + 1] == '&'))
+				{
+					++i;
+					continue;
+				}
 				if ((text[i] == '&') && (text[i + 1] != '&'))
 				{
 					return char.ToUpper(text[i + 1], CultureInfo.InvariantCulture);

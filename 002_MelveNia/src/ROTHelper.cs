@@ -178,11 +178,12 @@ namespace MelveNia
                 bindCtx.GetRunningObjectTable(out rot);
 
                 // Moniker 作成
-                ROTHelper.CreateItemMoniker("!", progId, out moniker);
+                ROTHelper.CreateItemMoniker("!", ROTHelper.ConvertProgIdToClassId(progId), out moniker);
 
                 // ROT 上にオブジェクトを登録
                 int handle = rot.Register((int)ROTFLAGS.ROTFLAGS_REGISTRATIONKEEPSALIVE, activeX, moniker);
-                // The item moniker's display name is "!" followed by progId.
+                // The item moniker's display name is "!" followed by progId's CLSID, which
+                // GetActiveObject looks for.
                 // ROTFLAGS_REGISTRATIONKEEPSALIVE makes the ROT hold a strong reference, so the
                 // object stays alive until this instance is disposed and Revoke runs.
                 result = new ROTHelper(handle);
@@ -228,7 +229,10 @@ namespace MelveNia
         public static Object GetActiveObject(String progId)
         {
             Object result = null;
-            
+            // An empty progId names no object; as a substring it would match every entry.
+            if (progId == "")
+                return result;
+
             IBindCtx bindCtx = null;
             IRunningObjectTable rot = null;
             IEnumMoniker monikers = null;

@@ -14,10 +14,10 @@ namespace MelveNia
     public static class StringHelper
     {
         /// <summary>
-        /// Captures plain text before the first encoded word, then charset, B or Q, and the
-        /// payload; the trailing text is parsed again by the caller's loop.
+        /// Captures plain text before the first encoded word, then its charset, B or Q in either
+        /// case, and the payload; the trailing text is parsed again by the caller's loop.
         /// </summary>
-        private const string RFC2183Pattern = @"^(?<preascii>.*?)(?:=\?(?<charset>\S+)\?(?<encoding>[B|Q])\?(?<encodedtext>\S+)\?=)+(?<postascii>.*?)$";
+        private const string RFC2183Pattern = @"^(?<preascii>.*?)(?:=\?(?<charset>[^?\s]+)\?(?<encoding>[BbQq])\?(?<encodedtext>[^?\s]+)\?=)(?<postascii>.*?)$";
         /// <summary>
         /// The charset'locale' prefix is optional; the value may be a quoted string, text up to a
         /// semicolon, or the rest of the input.
@@ -152,7 +152,7 @@ namespace MelveNia
 
             // \u????を検索する。
             // \uの後に16進数4文字が続く形式にマッチする。(Ex. \u5929\u6c17 )
-            var r = new Regex("((\\\\u[0-9a-fA-F]{4})|.)");
+            var r = new Regex("((\\\\u[0-9a-fA-F]{4})|.)", RegexOptions.Singleline);
             var result = new StringBuilder();
 
             for (var m = r.Match(source); m.Success; m = m.NextMatch())
@@ -211,7 +211,7 @@ namespace MelveNia
             // \xから始まっている場合、16進数の値を取得する。
             // \x5C(Hex = 5C) → 16進数から10進数に変換する。(Symbol = 92)
 
-            var r = new Regex(@"((\\x[0-9a-fA-F]{2})|.)");
+            var r = new Regex(@"((\\x[0-9a-fA-F]{2})|.)", RegexOptions.Singleline);
             var result = new StringBuilder();
             for (var m = r.Match(source); m.Success; m = m.NextMatch())
             {
@@ -245,7 +245,7 @@ namespace MelveNia
         {
             // \から始まっている場合、値を取得する。
             // \345(八進数) → 10進数に変換する。(Symbol = 229)
-            var r = new Regex(@"((\\[0-7]{3})|.)");
+            var r = new Regex(@"((\\[0-7]{3})|.)", RegexOptions.Singleline);
             var result = new StringBuilder();
             var bytes = new System.Collections.Generic.List<byte>();
 
@@ -345,7 +345,7 @@ namespace MelveNia
                     // Whitespace between two adjacent encoded words is dropped (RFC 2047 6.2).
                     if (result == "" || m.Groups["preascii"].Value.Trim() != "")
                         result += m.Groups["preascii"].Value;
-                    switch (m.Groups["encoding"].Value)
+                    switch (m.Groups["encoding"].Value.ToUpperInvariant())
                     {
                         case "B":
                             // An unknown charset name makes Encoding.GetEncoding throw, which

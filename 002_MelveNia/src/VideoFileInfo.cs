@@ -342,7 +342,11 @@ namespace MelveNia
 				return null;
 			using (FileStream stream = StreamHelper.GetNtfsFileStream(path + ThumbnailStream, FileMode.Open, FileAccess.Read))
 			{
-				Image image = Image.FromStream(stream);
+				// The image reads its stream for as long as it lives, so it gets a copy in memory
+				// that outlives the file stream.
+				MemoryStream memory = new MemoryStream();
+				stream.CopyTo(memory);
+				Image image = Image.FromStream(memory);
 				return image;
 			}
 		}
@@ -384,7 +388,11 @@ namespace MelveNia
 				return null;
 			using (FileStream stream = StreamHelper.GetNtfsFileStream(path + ThumbnailStream, FileMode.Open, FileAccess.Read))
 			{
-				Image image = Image.FromStream(stream);
+				// The image reads its stream for as long as it lives, so it gets a copy in memory
+				// that outlives the file stream.
+				MemoryStream memory = new MemoryStream();
+				stream.CopyTo(memory);
+				Image image = Image.FromStream(memory);
 				// The image is redrawn only when either dimension differs. Aspect ratio is not
 				// kept, so a 160x120 image asked for at 100x100 is stretched.
 				if ((image.Width != size.Width) || (image.Height != size.Height))
@@ -393,6 +401,8 @@ namespace MelveNia
 					Graphics graphics = Graphics.FromImage(newImage);
 					graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.Bicubic;
 					graphics.DrawImage(image, 0, 0, size.Width, size.Height);
+					graphics.Dispose();
+					image.Dispose();
 					// The resized bitmap is returned in place of the decoded one.
 					image = newImage;
 				}

@@ -11,7 +11,7 @@ namespace MelveNia.Html
 	{
 		/// <summary>
 		/// This is set only through SetParent, which the owning collection calls on Add, Insert and
-		/// the indexer setter.
+		/// the indexer setter, and Remove calls to clear it.
 		/// </summary>
 		private HtmlElement _parent;
 
@@ -240,6 +240,7 @@ namespace MelveNia.Html
 			{
 				// Index is evaluated before the node leaves the list.
 				_parent.Nodes.RemoveAt(Index);
+				SetParent(null);
 			}
 		}
 

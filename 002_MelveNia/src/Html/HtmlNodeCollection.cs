@@ -51,6 +51,7 @@ namespace MelveNia.Html
 			{
 				if (_parent != null)
 				{
+					this[index].SetParent(null);
 					value.SetParent(_parent);
 				}
 				List[index] = value;
