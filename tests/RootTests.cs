@@ -111,6 +111,7 @@ namespace MelveNia.Tests
 		{
 			Assert.Equal('F', ComponentHelper.GetMnemonic("&file"));
 			Assert.Equal('\0', ComponentHelper.GetMnemonic("file&"));
+			Assert.Equal('\0', ComponentHelper.GetMnemonic("a&&b"));
 			Assert.Equal("Red colour", ComponentHelper.GetEnumFieldDescription(Shade.Red));
 			Assert.Null(ComponentHelper.GetEnumFieldDescription(Shade.Blue));
 			Assert.IsType<DescriptionAttribute>(Assert.Single(ComponentHelper.GetEnumFieldAttributes(Shade.Red)));
@@ -132,6 +133,11 @@ namespace MelveNia.Tests
 			ArgumentNullException e = Assert.Throws<ArgumentNullException>(() => MelveNia.InteropServices.ImageConverter.GetIPictureDispFromBitmap(null));
 			Assert.Equal("binary", e.ParamName);
 			Assert.Null(MelveNia.InteropServices.ImageConverter.GetIPictureDispFromBitmap(new byte[0]));
+
+			// A type without a ProgIdAttribute names no running object.
+			Assert.Null(ROTHelper.GetActiveObject(typeof(RootTests)));
+			Assert.Equal(CreationDispositionAPI.OPEN_ALWAYS, ApiHelper.EnumConvert(FileMode.OpenOrCreate));
+			Assert.Equal(Keys.Shift | Keys.Control, MK.ToModifiers(MK.SHIFT | MK.CONTROL));
 		}
 	}
 }

@@ -279,7 +279,7 @@ namespace MelveNia.Forms {
 			case CDDS.ITEMPREPAINT:
 			case CDDS.ITEMPOSTPAINT: {
 					// dwItemSpec is the button's command id.
-					GkCommandItem item = GetItem( cd.dwItemSpec );
+					GkCommandItem item = GetItem( (int)cd.dwItemSpec );
 					if( item == null )
 						return CDRF.DODEFAULT;
 					GkCommandItemCustomDrawEventArgs e;

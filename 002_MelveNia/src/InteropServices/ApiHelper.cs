@@ -76,9 +76,8 @@ namespace MelveNia.InteropServices
 		}
 
 		/// <summary>
-		/// OpenOrCreate maps to CREATE_ALWAYS, so an existing file is truncated rather than opened
-		/// as is. Append throws NotSupportedException and any undefined value throws
-		/// ArgumentException.
+		/// OpenOrCreate maps to OPEN_ALWAYS, so an existing file is opened as is. Append throws
+		/// NotSupportedException and any undefined value throws ArgumentException.
 		/// </summary>
 		public static CreationDispositionAPI EnumConvert( System.IO.FileMode mode )
 		{
@@ -87,7 +86,7 @@ namespace MelveNia.InteropServices
 				case FileMode.CreateNew    : return CreationDispositionAPI.CREATE_NEW;
 				case FileMode.Create       : return CreationDispositionAPI.CREATE_ALWAYS;
 				case FileMode.Open         : return CreationDispositionAPI.OPEN_EXISTING;
-				case FileMode.OpenOrCreate : return CreationDispositionAPI.CREATE_ALWAYS;
+				case FileMode.OpenOrCreate : return CreationDispositionAPI.OPEN_ALWAYS;
 				case FileMode.Truncate     : return CreationDispositionAPI.TRUNCATE_EXISTING;
 				case FileMode.Append       : throw new NotSupportedException();
 			}
@@ -210,12 +209,12 @@ namespace MelveNia.InteropServices
 				// Attaching input to the foreground thread lets SetForegroundWindow succeed from a
 				// thread that does not own the foreground; it is detached again afterwards.
 				NativeMethods.AttachThreadInput( thread, process, true );
-				// timeout starts at 0 and is overwritten with the current lock timeout; the two
-				// SET calls below then pass that same value.
+				// The current lock timeout is saved, set to 0 for SetForegroundWindow, then restored;
+				// SET takes the value itself in pvParam.
 				NativeMethods.SystemParametersInfo( SPI.SPI_GETFOREGROUNDLOCKTIMEOUT, 0, ref timeout, SPIF.None);
-				NativeMethods.SystemParametersInfo( SPI.SPI_SETFOREGROUNDLOCKTIMEOUT, 0, ref timeout, SPIF.None);
+				NativeMethods.SystemParametersInfo( SPI.SPI_SETFOREGROUNDLOCKTIMEOUT, 0, IntPtr.Zero, SPIF.None);
 				NativeMethods.SetForegroundWindow( handle );
-				NativeMethods.SystemParametersInfo( SPI.SPI_SETFOREGROUNDLOCKTIMEOUT, 0, ref timeout, SPIF.None);
+				NativeMethods.SystemParametersInfo( SPI.SPI_SETFOREGROUNDLOCKTIMEOUT, 0, (IntPtr)timeout, SPIF.None);
 				NativeMethods.AttachThreadInput( thread, process, false);
 			}
 		}

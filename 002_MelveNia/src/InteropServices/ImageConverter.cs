@@ -43,14 +43,14 @@ namespace MelveNia.InteropServices
             // null array throws.
             if (binary.Length > 0)
             {
-                // The stream is left open because Image.FromStream needs it for the whole life of
-                // the image.
-                Stream imageStream = new MemoryStream(binary);
+                // The picture owns a copy of the image's handle, so the stream and the image are
+                // released once it is made.
+                using (Stream imageStream = new MemoryStream(binary))
                 // Throws ArgumentException when the bytes are not a supported image format.
-                Image image = Image.FromStream(imageStream);
-                // GetIPictureDispFromPicture is a protected static of AxHost. Deriving from AxHost
-                // is what allows it to be called here.
-                return (stdole.IPictureDisp)GetIPictureDispFromPicture(image);
+                using (Image image = Image.FromStream(imageStream))
+                    // GetIPictureDispFromPicture is a protected static of AxHost. Deriving from
+                    // AxHost is what allows it to be called here.
+                    return (stdole.IPictureDisp)GetIPictureDispFromPicture(image);
             }
             return null;
         }

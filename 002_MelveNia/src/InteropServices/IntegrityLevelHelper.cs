@@ -98,8 +98,9 @@ namespace MelveNia.InteropServices
 
             // Size query: it is called with no buffer, so it is expected to fail. Its return value
             // is ignored, and the required size comes back in TokenInfoLength.
+            WindowsIdentity identity = WindowsIdentity.GetCurrent();
             NativeMethods.GetTokenInformation(
-                WindowsIdentity.GetCurrent().Token,
+                identity.Token,
                 TOKEN_INFORMATION_CLASS.TokenIntegrityLevel,
                 PtrTokenInformation,
                 0,
@@ -113,15 +114,17 @@ namespace MelveNia.InteropServices
             // so it throws instead of allocating.
             if (ErrorCode != NativeConstants.ERROR_INSUFFICIENT_BUFFER)
             {
+                identity.Dispose();
                 throw new Win32Exception(ErrorCode);
             }
 
             // The buffer is freed when this block ends, so the SID pointer read out of it is valid
             // only inside the block.
+            using (identity)
             using (SafeAllocHGlobalHandle ptrTokenInformation = SafeAllocHGlobalHandle.Alloc((Int32)TokenInfoLength))
             {
                 if (NativeMethods.GetTokenInformation(
-                    WindowsIdentity.GetCurrent().Token,
+                    identity.Token,
                     TOKEN_INFORMATION_CLASS.TokenIntegrityLevel,
                     ptrTokenInformation,
                     TokenInfoLength,
@@ -178,12 +181,12 @@ namespace MelveNia.InteropServices
             string sid = ConvertEnumToStringSid(level);
 
             using (SafeTokenHandle htoken = OpenProcessToken())
-            using (SafeTokenHandle htokenMedium = SetTokenInformation(htoken, sid))
+            using (SafeTokenHandle htokenMedium = SetTokenInformation(htoken, sid, TOKEN_TYPE.TokenPrimary))
             {
                 STARTUPINFO lpStartupInfo = new STARTUPINFO();
                 PROCESS_INFORMATION lpProcessInformation = new PROCESS_INFORMATION();
 
-                NativeMethods.CreateProcessAsUser(
+                if (!NativeMethods.CreateProcessAsUser(
                     htokenMedium,
                     path,
                     command,
@@ -194,7 +197,10 @@ namespace MelveNia.InteropServices
                     IntPtr.Zero,
                     IntPtr.Zero,
                     ref lpStartupInfo,
-                    out lpProcessInformation);
+                    out lpProcessInformation))
+                {
+                    throw new Win32Exception(Marshal.GetLastWin32Error());
+                }
 
                 return lpProcessInformation;
             }
@@ -209,7 +215,7 @@ namespace MelveNia.InteropServices
             bool flag = false;
             string sid = ConvertEnumToStringSid(level);
             using (SafeTokenHandle processToken = OpenProcessToken())
-            using (SafeTokenHandle htokenMedium = SetTokenInformation(processToken, sid))
+            using (SafeTokenHandle htokenMedium = SetTokenInformation(processToken, sid, TOKEN_TYPE.TokenImpersonation))
             {
                 flag = NativeMethods.SetThreadToken(ref thread, htokenMedium);
             }
@@ -235,17 +241,17 @@ namespace MelveNia.InteropServices
             throw new Win32Exception(Marshal.GetLastWin32Error());
         }
 
-        private static SafeTokenHandle SetTokenInformation(SafeTokenHandle token, string sid)
+        private static SafeTokenHandle SetTokenInformation(SafeTokenHandle token, string sid, TOKEN_TYPE type)
         {
             SafeTokenHandle SaferTokenMedium;
             // The label is set on a duplicate, never on the process's own token. TokenPrimary
-            // makes the copy usable by CreateProcessAsUser.
+            // makes the copy usable by CreateProcessAsUser, TokenImpersonation by SetThreadToken.
             if (!NativeMethods.DuplicateTokenEx(
                 token,
                 ACCESS_MASK.MAXIMUM_ALLOWED,
                 0,
                 SECURITY_IMPERSONATION_LEVEL.SecurityImpersonation,
-                TOKEN_TYPE.TokenPrimary,
+                type,
                 out SaferTokenMedium))
             {
                 throw new Win32Exception(Marshal.GetLastWin32Error());
@@ -288,6 +294,10 @@ namespace MelveNia.InteropServices
                 SaferTokenMedium = null;
 
                 throw;
+            }
+            finally
+            {
+                pSidIntegrity.Dispose();
             }
 
             return SaferTokenMedium;

@@ -690,7 +690,7 @@ namespace MelveNia.InteropServices
         /// </summary>
         MSGRESULT = 0,
         DLGPROC = 4,
-        USER = 5,
+        USER = 8,
     }
 
     /// <summary>

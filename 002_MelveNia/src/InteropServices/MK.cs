@@ -56,8 +56,7 @@ namespace MelveNia.InteropServices
 		}
 
 		/// <summary>
-		/// Returns ShiftKey and ControlKey, the key codes, not the Shift and Control modifier
-		/// flags, so a result compared against Keys.Shift will not match.
+		/// Returns the Shift and Control modifier flags, which combine by OR.
 		/// </summary>
 		public static Keys ToModifiers( int mk )
 		{
@@ -67,12 +66,12 @@ namespace MelveNia.InteropServices
 
 			if( (mk & SHIFT) != 0 )
 			{
-				modifiers |= Keys.ShiftKey;
+				modifiers |= Keys.Shift;
 			}
 
 			if( (mk & CONTROL) != 0 )
 			{
-				modifiers |= Keys.ControlKey;
+				modifiers |= Keys.Control;
 			}
 
 			return modifiers;

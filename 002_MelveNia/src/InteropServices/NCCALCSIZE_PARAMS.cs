@@ -4,15 +4,15 @@ using System.Runtime.InteropServices;
 
 namespace MelveNia.InteropServices {
 	/// <summary>
-	/// The field order must match the native layout: three rectangles followed by the window
-	/// position data.
+	/// The field order must match the native layout: three rectangles followed by a pointer to
+	/// the window position data.
 	/// </summary>
 	[System.Runtime.InteropServices.ComVisible(false)]
 	public struct NCCALCSIZE_PARAMS {
 		public RECT NewWindow;
 		public RECT OldWindow;
 		public RECT OldClient;
-		public WINDOWPOS RequestPos;
+		public IntPtr RequestPos;
 
 		/// <summary>
 		/// The field order must match the native window position structure, because this type is

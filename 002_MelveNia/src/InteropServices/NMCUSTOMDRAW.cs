@@ -13,7 +13,7 @@ namespace MelveNia.InteropServices {
 		public CDDS dwDrawStage;
 		public IntPtr hdc;
 		public RECT rc;
-		public int dwItemSpec;
+		public IntPtr dwItemSpec;
 		public CDIS uItemState;
 		public IntPtr lItemlParam;
 	}

@@ -9,7 +9,7 @@ namespace MelveNia.InteropServices {
 	[System.Runtime.InteropServices.ComVisible(false)]
 	public struct NMHDR {
 		public IntPtr hwndFrom;
-		public int idFrom;
+		public IntPtr idFrom;
 		public int code;
 	}
 }
