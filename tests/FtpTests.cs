@@ -28,7 +28,7 @@ namespace MelveNia.Tests
 			public override int DefaultRequestWaitTime { get { return 0; } }
 			public override int DefaultInterval { get { return 0; } }
 			public FtpListDirectoryResponse List(string path, bool details) { return FtpListDirectory(path, details, null); }
-			public FtpDownloadFileResponse Download(string local, string remote) { return FtpDownloadFile(local, remote, true, 0, 0, null); }
+			public FtpDownloadFileResponse Download(string local, string remote, long length = 0) { return FtpDownloadFile(local, remote, true, 0, length, null); }
 			public int DownloadAsync(string local, string remote, long start) { return FtpDownloadFileAsync(local, remote, true, start, 0, null); }
 			public FtpUploadFileResponse Upload(string local, string remote, bool createNew, long start) { return FtpUploadFile(local, remote, true, createNew, start, 0, null); }
 		}
@@ -99,6 +99,9 @@ namespace MelveNia.Tests
 			var res = _client.Download(whole, "data.bin");
 			Assert.Null(res.Error);
 			Assert.Equal(_data, File.ReadAllBytes(whole));
+			// A length that is not a multiple of the read block takes just that many bytes.
+			Assert.Null(_client.Download(whole, "data.bin", 5000).Error);
+			Assert.Equal(_data.Take(5000), File.ReadAllBytes(whole));
 			Assert.IsType<FtpDownloadFileException>(_client.Download(whole + "2", "missing.bin").Error);
 
 			// Resumed, async: the local file holds the first 6000 bytes.

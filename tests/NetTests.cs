@@ -240,6 +240,14 @@ namespace MelveNia.Tests
 			Assert.True(cancelled.Wait(5000));
 			Assert.Equal(1, exceptions);
 			Assert.Equal(0, _client.Requests);
+
+			// A job still running when the client is disposed ends without an error.
+			var ended = new ManualResetEvent(false);
+			_client.TextAsync(_url + "slow", (s, e) => ended.Set());
+			Thread.Sleep(50);
+			_client.Dispose();
+			Assert.True(ended.WaitOne(5000));
+			Assert.Equal(1, exceptions);
 		}
 
 		[Fact]

@@ -219,6 +219,7 @@ namespace MelveNia.Net {
 
 			// After a cancel, IsCompleted is false and the loop is skipped, leaving Response
 			// unset.
+			int redirects = 0;
 			while(ar.IsCompleted) {
 				Boolean cancel = false;
 				HttpWebResponse res;
@@ -233,13 +234,19 @@ namespace MelveNia.Net {
 				if((res.Headers["Location"] ?? "") == "")
 					break;
 
-				res.Close();
+				// Like HttpWebRequest's own redirects, more than MaximumAutomaticRedirections in a
+				// row fail, so a redirect cycle ends.
+				if(++redirects > req.MaximumAutomaticRedirections)
+					throw new WebException("Too many automatic redirections were attempted.", null, WebExceptionStatus.ProtocolError, res);
+
 				string location = res.Headers["Location"];
 				// A relative Location is resolved against the current URL.
 				url = new Uri(new Uri(url), location).AbsoluteUri;
 				// Referer is recorded, but the follow-up is always sent as a GET with an empty
 				// referer and without the range.
 				referer = Response.ResponseUri.AbsoluteUri;
+				// Headers and ResponseUri are read above, before Close disposes them.
+				res.Close();
 				Request = req = this.HttpGetRequest(url, "", "");
 
 

@@ -432,6 +432,9 @@ namespace MelveNia.Net {
 						_response = null;
 					}
 					if(_cancelHandle != null) {
+						// A worker blocked in BeginThread waits on this handle; it is released
+						// before the handle is closed.
+						_cancelHandle.Set();
 						_cancelHandle.Close();
 						_cancelHandle = null;
 					}
@@ -618,7 +621,7 @@ namespace MelveNia.Net {
         
         /// <summary>
         /// The finally always sets the handle, otherwise the worker blocked in BeginThread would
-        /// wait forever.
+        /// wait forever; a completed handler that disposes the request has set it already.
         /// </summary>
         protected virtual void EndThread(Object operationState) {
 			try {
@@ -629,7 +632,8 @@ namespace MelveNia.Net {
 				OnTaskException(this, new AsyncWebExceptionEventArgs(_taskId, e));
 			}
 			finally {
-				_cancelHandle.Set();
+				if(_cancelHandle != null)
+					_cancelHandle.Set();
 			}
 		}
 
@@ -715,9 +719,8 @@ namespace MelveNia.Net {
 			long position = 0;
 			do {
 				// Never asks for more than the bytes still wanted; with length 10000 and 8192
-				// already read, position does not reduce length, so this still requests 4096 and
-				// relies on the break below.
-				read = (length == -1 || length > BlockSize) ? BlockSize : (Int32)length;
+				// already read, this requests the last 1808.
+				read = (length == -1 || length - position > BlockSize) ? BlockSize : (Int32)(length - position);
 				IAsyncResult ar = readStream.BeginRead(buffer, 0, read, null, null);
 				// Waits for either the read or Cancel; on cancel the pending read is left without
 				// EndRead.

@@ -44,13 +44,17 @@ namespace MelveNia.Net
             {
                 // After these fields are set to null, members that call RaiseExceptionIfDisposed
                 // throw ObjectDisposedException. Protected helpers that skip that check would
-                // reach a null field instead.
-                _registeredRequest = null;
-                _waitRequests = null;
-                _maxTypeRequest = null;
-                _execTypeRequest = null;
-                _taskWaitTime = null;
-                _requestWaitTime = null;
+                // reach a null field instead. They are cleared under the task lock, so a request
+                // that ends meanwhile finds either all of them or none.
+                lock(_syncTask)
+                {
+                    _registeredRequest = null;
+                    _waitRequests = null;
+                    _maxTypeRequest = null;
+                    _execTypeRequest = null;
+                    _taskWaitTime = null;
+                    _requestWaitTime = null;
+                }
                 _invoker = null;
                 // The session information is disposed before its field is cleared, because
                 // clearing it first would leave nothing to dispose.
@@ -593,7 +597,7 @@ namespace MelveNia.Net
             lock(_syncTask)
             {
                 if(count < 0 || count > MaxExecutionLimit)
-                    throw new ArgumentOutOfRangeException(new StackFrame().GetMethod().GetParameters()[0].Name);
+                    throw new ArgumentOutOfRangeException(new StackFrame().GetMethod().GetParameters()[1].Name);
 
                 // requestType must lie between 0 and the maxTypeId given to the constructor,
                 // otherwise the array index throws.
@@ -856,18 +860,17 @@ namespace MelveNia.Net
                     {
                         // For example, 1000 ms still owed with a task wait of 2000 gives 3000, and
                         // the next top-level start becomes now + 3000 ms.
-                        timeout = _taskWaitTime[request.TypeId] + (int)span.TotalMilliseconds;
+                        timeout = Math.Max(timeout, _taskWaitTime[request.TypeId] + (int)span.TotalMilliseconds);
                     }
                     else
                     {
-                        timeout = _taskWaitTime[request.TypeId];
+                        timeout = Math.Max(timeout, _taskWaitTime[request.TypeId]);
                     }
                     _nextTaskTime = now.AddMilliseconds(timeout);
                 }
             }
-            // For a top-level request the value waited on here is the task-level timeout, because
-            // it replaced the request-level value computed above. A zero or negative value skips
-            // the wait.
+            // For a top-level request the value waited on here is the larger of the task-level and
+            // the request-level timeouts. A zero or negative value skips the wait.
             if(timeout > 0)
                 request.WaitOne(timeout, false);
         }
@@ -938,6 +941,9 @@ namespace MelveNia.Net
         {
             lock(_syncTask)
             {
+                // A request that ends after Dispose has nothing left to release.
+                if(_registeredRequest == null)
+                    return;
                 // The request's task id is removed, and that id is SyncId for a request registered
                 // through AddSyncOperation.
                 _registeredRequest.Remove(request.TaskId);
@@ -996,6 +1002,9 @@ namespace MelveNia.Net
             AsyncWebRequest tmp;
             lock(_syncTask)
             {
+                // A request that ends after Dispose has nothing left to release.
+                if(_registeredRequest == null)
+                    return;
                 _registeredRequest.Remove(request.TaskId);
                 // The finished request's slot is released before the scan, so its type can
                 // immediately admit a queued request.
