@@ -389,15 +389,16 @@ namespace MelveNia.Scripting
 
 			parameters.CompilerOptions = compilerOptions;
 			// The compiled assembly loads into the domain running this code, which is the engine's
-			// own domain. With isOutput the file also goes to OutputAssembly; with null, CodeDom
-			// picks a temporary name.
+			// own domain. With isOutput the file also goes to OutputAssembly in the output
+			// directory; with null, CodeDom picks a temporary name.
 			parameters.GenerateInMemory = true;
 			parameters.GenerateExecutable = isExecutable;
-			parameters.OutputAssembly = (isOutput ? _outputAssembly : null);
+			parameters.OutputAssembly = (isOutput ? Path.Combine(_outputDirectory ?? "", _outputAssembly) : null);
 			parameters.IncludeDebugInformation = false;
 
 			// コンパイルの実行と結果の格納
 			CompilerResults results = codeDomProvider.CompileAssemblyFromSource(parameters, _sourceCode.ToString());
+			codeDomProvider.Dispose();
 			// Errors also holds warnings, but HasErrors ignores them, so a build with only
 			// warnings succeeds.
 			_errors = results.Errors;
@@ -470,10 +471,15 @@ namespace MelveNia.Scripting
 				new WaitCallback(
 					delegate(object value)
 					{
-						// This runs on a thread-pool thread. The return value is dropped and
-						// nothing here catches an exception; an unhandled exception on a pool
-						// thread ends the process.
-						methodInfo.Invoke(null, methodParams);
+						// This runs on a thread-pool thread. The return value and any exception are
+						// dropped, since an unhandled exception on a pool thread ends the process.
+						try
+						{
+							methodInfo.Invoke(null, methodParams);
+						}
+						catch (Exception)
+						{
+						}
 					}));
 		}
 
@@ -539,7 +545,14 @@ namespace MelveNia.Scripting
 				new WaitCallback(
 					delegate(object value)
 					{
-						propertyInfo.GetValue(null, index);
+						// As in InvokeStaticMethodAsync, the value and any exception are dropped.
+						try
+						{
+							propertyInfo.GetValue(null, index);
+						}
+						catch (Exception)
+						{
+						}
 					}));
 		}
 
@@ -576,7 +589,7 @@ namespace MelveNia.Scripting
 		private Type GetTypeByName(string typeName)
 		{
 			// 自身の実行アセンブリという前提のもと、まず検索する。
-			Type type = _assembly.GetType(typeName, false, true);
+			Type type = (_assembly != null) ? _assembly.GetType(typeName, false, true) : null;
 
 			// The fallback searches every assembly loaded in the current domain, including this
 			// library.
