@@ -80,6 +80,10 @@ namespace MelveNia.Tests
 				Assert.Equal(50, c.Bounds.X - list.ColumnHeaderBounds.X);
 				b.Visible = true;
 				Assert.Equal(60, b.Width);
+				// A visible column set to width 0 can be widened again.
+				b.Width = 0;
+				b.Width = 60;
+				Assert.Equal(60, b.Width);
 				Assert.Equal(new[] { "D", "A", "B", "C" }, list.GetColumnsOfDisplayOrder(false).Select(h => h.Text));
 				// A shown column goes in front of the first visible column after it, past another hidden one.
 				a.Visible = false;

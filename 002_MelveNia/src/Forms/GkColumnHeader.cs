@@ -76,7 +76,7 @@ namespace MelveNia.Forms {
 			_maxWidth = column._maxWidth;
 			_visible = column._visible;
 			_sortOrder = column._sortOrder;
-			_clickable = true;
+			_clickable = column._clickable;
 		}
 
 		/// <summary>
@@ -572,9 +572,10 @@ namespace MelveNia.Forms {
 			if(maxWidth < 0) { throw new ArgumentSmallOfSizeException("MaxWidth は 0 未満に設定できません。"); }
 			if(ComponentHelper.IsInDesignMode && IsParentInitialized()) {
 				// Keeps Width ≤ MaxWidth and MinWidth ≤ MaxWidth while designing. E.g. MaxWidth 50
-				// with Width 90 and MinWidth 60 gives Width 50 and MinWidth 50.
-				if(maxWidth < base.Width) { base.Width = maxWidth; }
-				if(maxWidth < _minWidth) { _minWidth = maxWidth; }
+				// with Width 90 and MinWidth 60 gives Width 50 and MinWidth 50. A MaxWidth of 0
+				// means no upper limit and changes neither.
+				if(maxWidth > 0 && maxWidth < base.Width) { base.Width = maxWidth; }
+				if(maxWidth > 0 && maxWidth < _minWidth) { _minWidth = maxWidth; }
 			}
 			_maxWidth = maxWidth;
 		}
@@ -661,8 +662,8 @@ namespace MelveNia.Forms {
 		private void SetWidth(int width) {
 			if(ComponentHelper.IsInDesignMode && width < 0) { throw new ArgumentSmallOfSizeException("Width は 0 未満に設定できません。"); }
 			// While hidden (real width 0) only the remembered width changes, so the column stays
-			// hidden and opens at the new width later.
-			if(base.Width > 0) {
+			// hidden and opens at the new width later. A visible column at width 0 is widened.
+			if(_visible || base.Width > 0) {
 				base.Width = width;
 			}
 			if(width >= 0) {

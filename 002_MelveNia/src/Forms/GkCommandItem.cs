@@ -188,6 +188,7 @@ namespace MelveNia.Forms {
 				PropertyChangedEvent = null;
 				ClickEvent = null;
 				ShowHelpTextEvent = null;
+				HideHelpTextEvent = null;
 			}
 			//親クラスのクリーンアップ
 			base.Dispose( disposing );
@@ -1368,7 +1369,7 @@ namespace MelveNia.Forms {
 		}
 
 		/// <summary>対応するプロパティをシリアル化する必要があるかどうかを取得します。</summary>
-		private bool ShouldSerializeStatusBarHelpText() {
+		private bool ShouldSerializeHelpText() {
 			return HelpText != DefaultHelpText;
 		}
 		#endregion

@@ -102,26 +102,24 @@ namespace MelveNia.Forms
                 case GkDropDownItemState.DroppedDown:
                 case GkDropDownItemState.Pressed:
                     {
-                        g.FillRectangle(
-                            new SolidBrush(this.DroppedDownBackColor(backColor)),
-                            bounds);
+                        using (SolidBrush brush = new SolidBrush(this.DroppedDownBackColor(backColor)))
+                            g.FillRectangle(brush, bounds);
                         // A white outer frame with a black frame one pixel inside gives a two-tone
                         // edge; the inner rectangle is 3 smaller so it stays inside the white one.
                         g.DrawRectangle(
-                                new Pen(Color.White), bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
+                                Pens.White, bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
                         g.DrawRectangle(
-                            new Pen(Color.Black), bounds.X + 1, bounds.Y + 1, bounds.Width - 3, bounds.Height - 3);
+                            Pens.Black, bounds.X + 1, bounds.Y + 1, bounds.Width - 3, bounds.Height - 3);
                         break;
                     }
                 case GkDropDownItemState.Hot:
                     {
-                        g.FillRectangle(
-                            new SolidBrush(this.HotBackColor(backColor)),
-                            bounds);
+                        using (SolidBrush brush = new SolidBrush(this.HotBackColor(backColor)))
+                            g.FillRectangle(brush, bounds);
                         g.DrawRectangle(
-                                new Pen(Color.White), bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
+                                Pens.White, bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
                         g.DrawRectangle(
-                            new Pen(Color.Black), bounds.X + 1, bounds.Y + 1, bounds.Width - 3, bounds.Height - 3);
+                            Pens.Black, bounds.X + 1, bounds.Y + 1, bounds.Width - 3, bounds.Height - 3);
                         break;
                     }
             }

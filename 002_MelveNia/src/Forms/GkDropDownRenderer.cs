@@ -166,44 +166,44 @@ namespace MelveNia.Forms
             {
                 case GkDropDownItemState.DroppedDown:
                     {
-                        g.FillRectangle(
-                        new SolidBrush(this.DroppedDownBackColor(backColor)),
-                        bounds);
+                        using (SolidBrush brush = new SolidBrush(this.DroppedDownBackColor(backColor)))
+                            g.FillRectangle(brush, bounds);
                         // Width and height are reduced by one because DrawRectangle covers one
                         // pixel past the given size; without it the right and bottom edges would
                         // fall outside the bounds.
                         g.DrawRectangle(
-                            new Pen(Color.Black), bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
+                            Pens.Black, bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
                         break;
                     }
                 case GkDropDownItemState.Pressed:
                     {
-                        g.FillRectangle(
-                            new SolidBrush(this.PressedBackColor(backColor)), bounds);
+                        using (SolidBrush brush = new SolidBrush(this.PressedBackColor(backColor)))
+                            g.FillRectangle(brush, bounds);
                         g.DrawRectangle(
-                            new Pen(Color.Black), bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
+                            Pens.Black, bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
                         // In split mode a vertical line marks off the arrow strip from the main
                         // button area; a whole drop-down has no divider.
                         if(!isWholeDropDown)
                         {
-                            g.DrawLine(new Pen(Color.Black), dropDownRectangle.X,
+                            g.DrawLine(Pens.Black, dropDownRectangle.X,
                                 dropDownRectangle.Y, dropDownRectangle.X, dropDownRectangle.Bottom);
                         }
                         break;
                     }
                 case GkDropDownItemState.Hot:
-                    g.FillRectangle(
-                            new SolidBrush(this.HotBackColor(backColor)), bounds);
+                    using (SolidBrush brush = new SolidBrush(this.HotBackColor(backColor)))
+                        g.FillRectangle(brush, bounds);
                     g.DrawRectangle(
-                            new Pen(Color.Black), bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
+                            Pens.Black, bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
                     if (!isWholeDropDown)
                     {
-                        g.DrawLine(new Pen(Color.Black), dropDownRectangle.X,
+                        g.DrawLine(Pens.Black, dropDownRectangle.X,
                             dropDownRectangle.Y, dropDownRectangle.X, dropDownRectangle.Bottom);
                     }
                     break;
                 default :
-                    g.FillRectangle(new SolidBrush(backColor), bounds);
+                    using (SolidBrush brush = new SolidBrush(backColor))
+                        g.FillRectangle(brush, bounds);
                     break;
             }
 

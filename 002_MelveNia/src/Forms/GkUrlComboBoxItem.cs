@@ -133,7 +133,7 @@ namespace MelveNia.Forms {
 				// height reserved while measuring; R is then shrunk so no text is laid out over
 				// it.
 				int y = R.Bottom - e.BorderHeight;
-				G.FillRectangle(new SolidBrush(SystemColors.InactiveBorder), R.Location.X, y, R.Width, e.BorderHeight);
+				G.FillRectangle(SystemBrushes.InactiveBorder, R.Location.X, y, R.Width, e.BorderHeight);
 				R.Height -= e.BorderHeight;
 			}
 

@@ -314,7 +314,9 @@ namespace MelveNia.Forms
             NativeMethods.GetComboBoxInfo(Handle, ref info);
             _editBoxHandle = info.hwndEdit;
             _dropDownListHandle = info.hwndList;
-            // The filter is added here, and Escape handling begins once the handle exists.
+            // The filter is added here, and Escape handling begins once the handle exists. A
+            // recreated handle removes the earlier entry first, so the filter is held only once.
+            Application.RemoveMessageFilter(this);
             Application.AddMessageFilter(this);
         }
 
@@ -441,7 +443,7 @@ namespace MelveNia.Forms
                     if (ShowItemBorder && e.Index != Items.Count - 1)
                     {
                         y = rect.Bottom - BorderHeight;
-                        g.FillRectangle(new SolidBrush(SystemColors.InactiveBorder), rect.Location.X, y, rect.Width, BorderHeight);
+                        g.FillRectangle(SystemBrushes.InactiveBorder, rect.Location.X, y, rect.Width, BorderHeight);
                         rect.Height -= BorderHeight;
                     }
                     if (ShowIcon)
