@@ -445,10 +445,11 @@ namespace ComentEditorSample
 			this.Cursor = Cursors.WaitCursor;
 
 			// ファイルから読み込み
-			_commentFile = path;
 			// The loaded thread replaces the old one outright, so unsaved edits are lost. Callers
-			// that must protect them ask before calling.
+			// that must protect them ask before calling. The path is recorded only once the file
+			// has loaded, so a file that fails to load leaves the current one in place.
 			_thread = new NicoThread(path);
+			_commentFile = path;
 			_isEdit = false;
 			Text = WindowTitle;
 
