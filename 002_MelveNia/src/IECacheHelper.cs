@@ -236,7 +236,7 @@ namespace MelveNia
 			if (cookie.Port != "")
 				headerBuilder.Append("; port=" + cookie.Port);
 			if (cookie.Expires != DateTime.MinValue)
-				headerBuilder.Append("; expires=" + cookie.Expires.ToUniversalTime().ToString("ddd, dd-MMM-yyyy HH:mm:ss 'GMT'", new CultureInfo("en-US")));
+				headerBuilder.Append("; expires=" + cookie.Expires.ToString("ddd, dd-MMM-yyyy HH:mm:ss 'GMT'", new CultureInfo("en-US")));
 			if (cookie.Domain != "")
 				headerBuilder.Append("; domain=" + cookie.Domain);
 			if (cookie.Path != "")

@@ -209,12 +209,12 @@ namespace MelveNia.InteropServices
 				// Attaching input to the foreground thread lets SetForegroundWindow succeed from a
 				// thread that does not own the foreground; it is detached again afterwards.
 				NativeMethods.AttachThreadInput( thread, process, true );
-				// The current lock timeout is saved, set to 0 for SetForegroundWindow, then restored;
-				// SET takes the value itself in pvParam.
+				// timeout starts at 0 and is overwritten with the current lock timeout; the two
+				// SET calls below then pass that same value.
 				NativeMethods.SystemParametersInfo( SPI.SPI_GETFOREGROUNDLOCKTIMEOUT, 0, ref timeout, SPIF.None);
-				NativeMethods.SystemParametersInfo( SPI.SPI_SETFOREGROUNDLOCKTIMEOUT, 0, IntPtr.Zero, SPIF.None);
+				NativeMethods.SystemParametersInfo( SPI.SPI_SETFOREGROUNDLOCKTIMEOUT, 0, ref timeout, SPIF.None);
 				NativeMethods.SetForegroundWindow( handle );
-				NativeMethods.SystemParametersInfo( SPI.SPI_SETFOREGROUNDLOCKTIMEOUT, 0, (IntPtr)timeout, SPIF.None);
+				NativeMethods.SystemParametersInfo( SPI.SPI_SETFOREGROUNDLOCKTIMEOUT, 0, ref timeout, SPIF.None);
 				NativeMethods.AttachThreadInput( thread, process, false);
 			}
 		}

@@ -98,9 +98,8 @@ namespace MelveNia.InteropServices
 
             // Size query: it is called with no buffer, so it is expected to fail. Its return value
             // is ignored, and the required size comes back in TokenInfoLength.
-            WindowsIdentity identity = WindowsIdentity.GetCurrent();
             NativeMethods.GetTokenInformation(
-                identity.Token,
+                WindowsIdentity.GetCurrent().Token,
                 TOKEN_INFORMATION_CLASS.TokenIntegrityLevel,
                 PtrTokenInformation,
                 0,
@@ -114,17 +113,15 @@ namespace MelveNia.InteropServices
             // so it throws instead of allocating.
             if (ErrorCode != NativeConstants.ERROR_INSUFFICIENT_BUFFER)
             {
-                identity.Dispose();
                 throw new Win32Exception(ErrorCode);
             }
 
             // The buffer is freed when this block ends, so the SID pointer read out of it is valid
             // only inside the block.
-            using (identity)
             using (SafeAllocHGlobalHandle ptrTokenInformation = SafeAllocHGlobalHandle.Alloc((Int32)TokenInfoLength))
             {
                 if (NativeMethods.GetTokenInformation(
-                    identity.Token,
+                    WindowsIdentity.GetCurrent().Token,
                     TOKEN_INFORMATION_CLASS.TokenIntegrityLevel,
                     ptrTokenInformation,
                     TokenInfoLength,
@@ -294,10 +291,6 @@ namespace MelveNia.InteropServices
                 SaferTokenMedium = null;
 
                 throw;
-            }
-            finally
-            {
-                pSidIntegrity.Dispose();
             }
 
             return SaferTokenMedium;

@@ -219,7 +219,6 @@ namespace MelveNia.Net {
 
 			// After a cancel, IsCompleted is false and the loop is skipped, leaving Response
 			// unset.
-			int redirects = 0;
 			while(ar.IsCompleted) {
 				Boolean cancel = false;
 				HttpWebResponse res;
@@ -233,11 +232,6 @@ namespace MelveNia.Net {
 				// for the caller to read.
 				if((res.Headers["Location"] ?? "") == "")
 					break;
-
-				// Like HttpWebRequest's own redirects, more than MaximumAutomaticRedirections in a
-				// row fail, so a redirect cycle ends.
-				if(++redirects > req.MaximumAutomaticRedirections)
-					throw new WebException("Too many automatic redirections were attempted.", null, WebExceptionStatus.ProtocolError, res);
 
 				string location = res.Headers["Location"];
 				// A relative Location is resolved against the current URL.

@@ -860,17 +860,18 @@ namespace MelveNia.Net
                     {
                         // For example, 1000 ms still owed with a task wait of 2000 gives 3000, and
                         // the next top-level start becomes now + 3000 ms.
-                        timeout = Math.Max(timeout, _taskWaitTime[request.TypeId] + (int)span.TotalMilliseconds);
+                        timeout = _taskWaitTime[request.TypeId] + (int)span.TotalMilliseconds;
                     }
                     else
                     {
-                        timeout = Math.Max(timeout, _taskWaitTime[request.TypeId]);
+                        timeout = _taskWaitTime[request.TypeId];
                     }
                     _nextTaskTime = now.AddMilliseconds(timeout);
                 }
             }
-            // For a top-level request the value waited on here is the larger of the task-level and
-            // the request-level timeouts. A zero or negative value skips the wait.
+            // For a top-level request the value waited on here is the task-level timeout, because
+            // it replaced the request-level value computed above. A zero or negative value skips
+            // the wait.
             if(timeout > 0)
                 request.WaitOne(timeout, false);
         }
